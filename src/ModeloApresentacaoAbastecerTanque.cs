@@ -1,0 +1,193 @@
+using System;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using Solribex.Presentation.View;
+using Solribex.Maquina.Cadastro.ModeloAplicacao;
+using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Cadastro;
+using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Utils;
+
+namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao
+{
+    public class ModeloApresentacaoAbastecerTanque : ModeloApresentacaoBase<ModeloControladorPulverizacao>
+    {
+        public ObservableCollection<DadosTanqueProdutos> ProdutosTanque { get; } = new ObservableCollection<DadosTanqueProdutos>();
+
+        public ModeloApresentacaoAbastecerTanque(Solribex.Framework.Aplicacao.Messaging.Bus bus, MessageDialog messageDialog, SynchronizationContext synchronizatonContext, NavigationController navigationController)
+            : base(bus, messageDialog, synchronizatonContext, navigationController)
+        {
+            ComandoAbastecer = new SynchronizedCommand(FuncaoAbastecerTanque);
+
+            // The default action is empty, so the Execute call after a refill does nothing unless
+            // another command is set.
+            ShowPopupAbastecer = new SynchronizedCommand(() =>
+            {
+            });
+        }
+
+        private ICommand comandoAbastecer;
+        private bool desabilitarAbastecer;
+
+        public ICommand ComandoAbastecer
+        {
+            get => comandoAbastecer;
+            set
+            {
+                if (Equals(comandoAbastecer, value))
+                    return;
+
+                comandoAbastecer = value;
+                OnPropertyChanged();
+            }
+        }
+
+        private ICommand showPopupAbastecer;
+
+        public ICommand ShowPopupAbastecer
+        {
+            get => showPopupAbastecer;
+            set
+            {
+                if (Equals(showPopupAbastecer, value))
+                    return;
+
+                showPopupAbastecer = value;
+                OnPropertyChanged();
+            }
+        }
+
+        public bool DesabilitarAbastecer
+        {
+            get => desabilitarAbastecer;
+            set
+            {
+                if (desabilitarAbastecer == value)
+                    return;
+
+                desabilitarAbastecer = value;
+                OnPropertyChanged();
+            }
+        }
+
+        private ModeloControladorPulverizacao modeloControlador;
+
+        public ModeloControladorPulverizacao ModeloControlador
+        {
+            get => modeloControlador;
+            private set
+            {
+                if (Equals(modeloControlador, value))
+                    return;
+
+                modeloControlador = value;
+                OnPropertyChanged();
+            }
+        }
+
+        /// <summary>
+        /// Detaching the handler stops item changes from updating the button state after the screen
+        /// finishes.
+        /// </summary>
+        protected override Task OnRunFinishing()
+        {
+            for (int i = 0; i < ProdutosTanque.Count; i++)
+            {
+                ProdutosTanque[i].PropertyChanged -= ModeloApresentacaoTanqueDoProduto_PropertyChanged;
+            }
+
+            return base.OnRunFinishing();
+        }
+
+        /// <summary>
+        /// The order matters. The first three checks force false. Only when none of them match does
+        /// the last check decide.
+        /// </summary>
+        private void ModeloApresentacaoTanqueDoProduto_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (ProdutosTanque.Any(item => item.Abastecer > item.Capacidade))
+            {
+                DesabilitarAbastecer = false;
+                return;
+            }
+
+            if (ProdutosTanque.Any(item => item.PorcentagemTanque < 99 && item.PorcentagemTanque > 0))
+            {
+                DesabilitarAbastecer = false;
+                return;
+            }
+
+            if (ProdutosTanque.Any(item => item.Selecionado && Math.Abs(item.Capacidade - item.TanqueAtualEmLitros) < 0.001f && item.Abastecer == null))
+            {
+                DesabilitarAbastecer = false;
+                return;
+            }
+
+            DesabilitarAbastecer = ProdutosTanque.Any(item => item.Selecionado && item.PorcentagemTanque < 99 && item.Abastecer == null);
+        }
+
+        private DadosTanqueProdutos CriarDadosTanqueProdutos(string nomeProduto, string nomeTraducao, float? capacidadeTanque, float? porcentagemNivelDoTanque, float? tanqueAtual)
+        {
+            return new DadosTanqueProdutos
+            {
+                Nome = nomeProduto.IsNullOrEmpty() ? nomeTraducao : nomeProduto,
+                Capacidade = capacidadeTanque.HasValue && capacidadeTanque > 0 ? capacidadeTanque.Value : 1000,
+                PorcentagemNivelDoAlarme = porcentagemNivelDoTanque ?? 0,
+                TanqueAtualEmLitros = tanqueAtual ?? 0
+            };
+        }
+
+        private async Task FuncaoAbastecerTanque()
+        {
+            bool temTanque = false;
+            string mensagem = string.Empty;
+            // One slot per tank position; a null slot means that tank's level is not sent. The
+            // index i must stay below 3, so ProdutosTanque must hold at most three tanks.
+            float?[] nivelTanqueP1 = { null, null, null };
+            for (var i = 0; i < ProdutosTanque.Count; i++)
+            {
+                if (!ProdutosTanque[i].Selecionado)
+                    continue;
+
+                // A full tank (within 0.001 of capacity) is skipped and listed in the notice,
+                // unless a smaller amount was typed in.
+                if (Math.Abs(ProdutosTanque[i].TanqueAtualEmLitros - ProdutosTanque[i].Capacidade) < 0.001f &&
+                    (ProdutosTanque[i].Abastecer == null || ProdutosTanque[i].Abastecer >= ProdutosTanque[i].Capacidade))
+                {
+                    mensagem += ProdutosTanque[i].Nome + " - ";
+                    continue;
+                }
+
+                // No amount typed means fill to capacity. With capacity 1000 and level 250, the
+                // new level is 1000.
+                ProdutosTanque[i].Abastecer ??= ProdutosTanque[i].Capacidade;
+                ProdutosTanque[i].TanqueAtualEmLitros = ProdutosTanque[i].Abastecer.Value;
+                nivelTanqueP1[i] = ProdutosTanque[i].TanqueAtualEmLitros;
+                temTanque = true;
+                // Clearing the selection and the amount makes the next press start from an empty
+                // choice.
+                ProdutosTanque[i].Selecionado = false;
+                ProdutosTanque[i].Abastecer = null;
+            }
+
+            if (temTanque)
+            {
+                await ModeloControlador.AbastecerTanque(nivelTanqueP1[0], nivelTanqueP1[1], nivelTanqueP1[2]).WithSync();
+                ShowPopupAbastecer?.Execute(null);
+            }
+
+            if (!mensagem.IsNullOrEmpty())
+            {
+                // TrimEnd drops the trailing separator, so "A - B - " shows as "A - B".
+                await MessageDialog.ShowAsync(StringsLiquido.OsSeguintesTanqueNaoForamReabastecidosAviso + ":\n " + mensagem.TrimEnd(' ', '-'),
+                         level: EventLevel.Info)
+                    .NoSync();
+            }
+
+            // This always ends false, even when nothing was filled.
+            DesabilitarAbastecer = false;
+        }
+    }
+}

@@ -1,0 +1,192 @@
+using System;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using Solribex.Framework.Aplicacao.Messaging;
+using Solribex.Maquina.Cadastro.ModeloAplicacao.DominioControlador.Controladores;
+using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposAplicacao;
+using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador;
+using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Cadastro;
+using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Utils;
+using Solribex.Presentation.View;
+using Solribex.Validation;
+
+namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
+
+/// <summary>
+/// Edits name, tank capacity and low-level alarm for each product; the number of rows follows the
+/// controller type, in P1..P3 order.
+/// </summary>
+public class ModeloApresentacaoConfiguracaoDoTanque(
+  Bus bus,
+  MessageDialog messageDialog,
+  SynchronizationContext synchronizatonContext,
+  NavigationController navigationController)
+  : ModeloApresentacaoControladorLiquidoIdentidade(bus, messageDialog, synchronizatonContext, navigationController)
+{
+  public ObservableCollection<DadosAlarmeCapacidade> DadosCapacidadeCollection { get; } = new ObservableCollection<DadosAlarmeCapacidade>();
+
+  public ICommand ShowPopupSalvar
+  {
+    get;
+    set
+    {
+      if (Equals(this.field, value))
+        return;
+      this.field = value;
+      this.OnPropertyChanged(nameof (ShowPopupSalvar));
+    }
+  } = new SynchronizedCommand((Action) (() => { }));
+
+  public bool IsSalvarEnabled
+  {
+    get;
+    set
+    {
+      if (value == this.field)
+        return;
+      this.field = value;
+      this.OnPropertyChanged(nameof (IsSalvarEnabled));
+    }
+  }
+
+  /// <summary>
+  /// Rows are rebuilt from the editable parameters on each run; an unlisted controller type leaves
+  /// the collection empty.
+  /// </summary>
+  protected override async Task OnRunStarting(IdentidadeTipoControladorPulverizacao input)
+  {
+    await base.OnRunStarting(input).WithSync();
+    Requires.NotNull<ModeloControladorPulverizacao>(this.ModeloControlador, "ModeloControlador");
+    ParametroTipoAplicacaoPulverizacao param = this.ModeloControlador.ParametrosEditaveis;
+    switch (input)
+    {
+      case IdentidadeTipoControladorPulverizacao.DoisRetornos:
+      case IdentidadeTipoControladorPulverizacao.RetornosTriplo:
+        this.DadosCapacidadeCollection.Clear();
+        this.DadosCapacidadeCollection.Add(this.ProcessarDadosDoProduto(param.TanqueP1, param.PorcentagemNivelTanqueP1, param.NomeProdutoP1, StringsLiquido.Produto1));
+        break;
+      case IdentidadeTipoControladorPulverizacao.RetornosTriploIndependente:
+      case IdentidadeTipoControladorPulverizacao.RetornosTriploMetrologico:
+        this.DadosCapacidadeCollection.Clear();
+        this.DadosCapacidadeCollection.Add(this.ProcessarDadosDoProduto(param.TanqueP1, param.PorcentagemNivelTanqueP1, param.NomeProdutoP1, StringsLiquido.Produto1));
+        this.DadosCapacidadeCollection.Add(this.ProcessarDadosDoProduto(param.TanqueP2, param.PorcentagemNivelTanqueP2, param.NomeProdutoP2, StringsLiquido.Produto2));
+        break;
+      case IdentidadeTipoControladorPulverizacao.RetornosTriploLigado:
+      case IdentidadeTipoControladorPulverizacao.RetornosTriploLigadoMetrologico:
+        this.DadosCapacidadeCollection.Clear();
+        this.DadosCapacidadeCollection.Add(this.ProcessarDadosDoProduto(param.TanqueP1, param.PorcentagemNivelTanqueP1, param.NomeProdutoP1, StringsLiquido.Produto1));
+        this.DadosCapacidadeCollection.Add(this.ProcessarDadosDoProduto(param.TanqueP2, param.PorcentagemNivelTanqueP2, param.NomeProdutoP2, StringsLiquido.Produto2));
+        this.DadosCapacidadeCollection.Add(this.ProcessarDadosDoProduto(param.TanqueP3, param.PorcentagemNivelTanqueP3, param.NomeProdutoP3, StringsLiquido.Produto3));
+        break;
+    }
+    // Handlers are attached only after the rows are filled, so building them never enables saving.
+    this.IsSalvarEnabled = false;
+    // Each row's changes are watched here and detached in OnRunFinishing; skipping the detach
+    // would keep this screen subscribed to rows it no longer shows.
+    foreach (DadosAlarmeCapacidade dadosAlarmeCapacidade in this.DadosCapacidadeCollection)
+      dadosAlarmeCapacidade.PropertyChanged += new PropertyChangedEventHandler(this.DadosAlarmeCapacidade_PropertyChanged);
+  }
+
+  protected override Task OnRunFinishing()
+  {
+    foreach (INotifyPropertyChanged notifyPropertyChanged in this.DadosCapacidadeCollection)
+      notifyPropertyChanged.PropertyChanged -= new PropertyChangedEventHandler(this.DadosAlarmeCapacidade_PropertyChanged);
+    return base.OnRunFinishing();
+  }
+
+  /// <summary>
+  /// Writes back by fixed index, so the collection must hold at least as many rows as the
+  /// controller type needs, e.g. three for the linked triple returns, or indexing throws.
+  /// </summary>
+  protected override async Task<bool> TaskComandoSalvar()
+  {
+    ModeloApresentacaoConfiguracaoDoTanque configuracaoDoTanque = this;
+    IdentidadeTipoControladorPulverizacao identidade = (IdentidadeTipoControladorPulverizacao) ((ModeloControladorBase) configuracaoDoTanque.ModeloControlador).IdentidadeTipoControlador.Valor;
+    switch (identidade)
+    {
+      case IdentidadeTipoControladorPulverizacao.DoisRetornos:
+      case IdentidadeTipoControladorPulverizacao.RetornosTriplo:
+        // A blank name is saved as the translated default rather than empty.
+        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.NomeProdutoP1 = string.IsNullOrWhiteSpace(configuracaoDoTanque.DadosCapacidadeCollection[0].NomeProduto) ? StringsLiquido.Produto1 : configuracaoDoTanque.DadosCapacidadeCollection[0].NomeProduto;
+        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.TanqueP1 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[0].CapacidadeDoTanque);
+        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.PorcentagemNivelTanqueP1 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[0].PorcentagemNivelAlarme);
+        break;
+      case IdentidadeTipoControladorPulverizacao.RetornosTriploIndependente:
+      case IdentidadeTipoControladorPulverizacao.RetornosTriploMetrologico:
+        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.NomeProdutoP1 = string.IsNullOrWhiteSpace(configuracaoDoTanque.DadosCapacidadeCollection[0].NomeProduto) ? StringsLiquido.Produto1 : configuracaoDoTanque.DadosCapacidadeCollection[0].NomeProduto;
+        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.NomeProdutoP2 = string.IsNullOrWhiteSpace(configuracaoDoTanque.DadosCapacidadeCollection[1].NomeProduto) ? StringsLiquido.Produto2 : configuracaoDoTanque.DadosCapacidadeCollection[1].NomeProduto;
+        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.TanqueP1 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[0].CapacidadeDoTanque);
+        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.TanqueP2 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[1].CapacidadeDoTanque);
+        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.PorcentagemNivelTanqueP1 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[0].PorcentagemNivelAlarme);
+        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.PorcentagemNivelTanqueP2 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[1].PorcentagemNivelAlarme);
+        break;
+      case IdentidadeTipoControladorPulverizacao.RetornosTriploLigado:
+      case IdentidadeTipoControladorPulverizacao.RetornosTriploLigadoMetrologico:
+        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.NomeProdutoP1 = string.IsNullOrWhiteSpace(configuracaoDoTanque.DadosCapacidadeCollection[0].NomeProduto) ? StringsLiquido.Produto1 : configuracaoDoTanque.DadosCapacidadeCollection[0].NomeProduto;
+        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.NomeProdutoP2 = string.IsNullOrWhiteSpace(configuracaoDoTanque.DadosCapacidadeCollection[1].NomeProduto) ? StringsLiquido.Produto2 : configuracaoDoTanque.DadosCapacidadeCollection[1].NomeProduto;
+        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.NomeProdutoP3 = string.IsNullOrWhiteSpace(configuracaoDoTanque.DadosCapacidadeCollection[2].NomeProduto) ? StringsLiquido.Produto3 : configuracaoDoTanque.DadosCapacidadeCollection[2].NomeProduto;
+        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.TanqueP1 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[0].CapacidadeDoTanque);
+        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.TanqueP2 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[1].CapacidadeDoTanque);
+        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.TanqueP3 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[2].CapacidadeDoTanque);
+        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.PorcentagemNivelTanqueP1 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[0].PorcentagemNivelAlarme);
+        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.PorcentagemNivelTanqueP2 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[1].PorcentagemNivelAlarme);
+        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.PorcentagemNivelTanqueP3 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[2].PorcentagemNivelAlarme);
+        break;
+    }
+    // The popup appears only on success, but saving is disabled either way, unlike the flow screen
+    // which re-enables it after a failure.
+    bool success = await base.TaskComandoSalvar().WithSync<bool>();
+    if (success)
+      configuracaoDoTanque.ShowPopupSalvar.Execute((object) null);
+    configuracaoDoTanque.IsSalvarEnabled = false;
+    return success;
+  }
+
+  /// <summary>
+  /// A missing or non-positive capacity shows as 1000. The alarm in litres is capacity times
+  /// percent over 100, rounded: 2000 at 15% gives 300. It reads the raw values, so a null capacity
+  /// or percentage throws here even though capacity has a fallback.
+  /// </summary>
+  private DadosAlarmeCapacidade ProcessarDadosDoProduto(float? paramCapacidade, float? paramPorcentagem, string nomeProduto, string nomeTraducao)
+  {
+    return new DadosAlarmeCapacidade()
+    {
+      NomeProduto = nomeProduto.IsNullOrEmpty() ? nomeTraducao : nomeProduto,
+      CapacidadeDoTanque = paramCapacidade.HasValue && (double) paramCapacidade.GetValueOrDefault() > 0.0 ? paramCapacidade.Value : 1000f,
+      LtNivelAlarme = (float) Math.Round((double) ((float) paramCapacidade.Value * (float) paramPorcentagem.Value / 100f))
+    };
+  }
+
+  /// <summary>
+  /// Empty name or capacity at or below zero disables saving at once; any other change re-checks
+  /// every row.
+  /// </summary>
+  private void DadosAlarmeCapacidade_PropertyChanged(object sender, PropertyChangedEventArgs e)
+  {
+    if (!(sender is DadosAlarmeCapacidade dadosAlarmeCapacidade))
+      return;
+    if (e.PropertyName == "NomeProduto" && string.IsNullOrEmpty(dadosAlarmeCapacidade.NomeProduto))
+    {
+      this.IsSalvarEnabled = false;
+    }
+    else if (e.PropertyName == "CapacidadeDoTanque" && (double) dadosAlarmeCapacidade.CapacidadeDoTanque <= 0.0)
+    {
+      this.IsSalvarEnabled = false;
+    }
+    else
+    {
+      // Because of operator precedence, the zero-or-below alarm test applies only when
+      // LtNivelAlarme itself changed, while an alarm equal to or above its capacity blocks saving
+      // on any change. Example: capacity 1000 with alarm 1000 or 1200 disables saving.
+      bool flag = this.DadosCapacidadeCollection.Any<DadosAlarmeCapacidade>((Func<DadosAlarmeCapacidade, bool>) (item => e.PropertyName == "LtNivelAlarme" && (double) item.LtNivelAlarme <= 0.0 || (double) item.LtNivelAlarme == (double) item.CapacidadeDoTanque || (double) item.LtNivelAlarme > (double) item.CapacidadeDoTanque));
+      if (flag)
+        this.IsSalvarEnabled = false;
+      else
+        this.IsSalvarEnabled = true;
+    }
+  }
+}

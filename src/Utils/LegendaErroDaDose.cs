@@ -84,7 +84,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
 
                 for (int i = 0; i < percentages.Count; i++)
                 {
-                    rangesAux.Add(new(+doseReal * percentages[i], colors[i]));
+                    rangesAux.Add(new(+doseReal * percentages[i], colors[i + 1]));
                 }
 
                 rangesAux.Add(new(float.MaxValue, colors.Last()));

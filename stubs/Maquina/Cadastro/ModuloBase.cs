@@ -116,17 +116,29 @@ namespace Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloBa
 
 namespace Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloBase.DispositivosControlando
 {
-    /// <summary>The valve slots of a section (product 1): 0 for an H-bridge valve, 1 for a transistor valve.</summary>
-    public sealed class DispositivoControlandoComponenteSecao(ComponenteTeorico componenteTeorico0, ComponenteTeorico componenteTeorico1)
+    /// <summary>
+    /// The valve slots of a section, two per product: 0, 2 and 4 for an H-bridge valve of products 1,
+    /// 2 and 3; 1, 3 and 5 for a transistor valve.
+    /// </summary>
+    public sealed class DispositivoControlandoComponenteSecao(ComponenteTeorico componenteTeorico0, ComponenteTeorico componenteTeorico1,
+        ComponenteTeorico componenteTeorico2, ComponenteTeorico componenteTeorico3, ComponenteTeorico componenteTeorico4, ComponenteTeorico componenteTeorico5)
     {
         public ComponenteTeorico ComponenteTeorico0 { get; } = componenteTeorico0;
 
         public ComponenteTeorico ComponenteTeorico1 { get; } = componenteTeorico1;
+
+        public ComponenteTeorico ComponenteTeorico2 { get; } = componenteTeorico2;
+
+        public ComponenteTeorico ComponenteTeorico3 { get; } = componenteTeorico3;
+
+        public ComponenteTeorico ComponenteTeorico4 { get; } = componenteTeorico4;
+
+        public ComponenteTeorico ComponenteTeorico5 { get; } = componenteTeorico5;
     }
 
     /// <summary>
     /// A controlled device with its component slots: the position sensor, six general slots (their use
-    /// is up to the controller, e.g. flow controller and main valve of each product) and two per
+    /// is up to the controller, e.g. flow controller and main valve of each product) and six per
     /// section. IdentidadeEletronica picks the microcontroller (null: the first one found).
     /// </summary>
     public sealed class DispositivoControlandoComponente : DispositivoControlando
@@ -149,7 +161,7 @@ namespace Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloBa
             ComponenteTeorico5 = Slot(5);
             ComponenteTeorico6 = Slot(6);
             SecoesComponente = Enumerable.Range(0, largurasSecoes.Length)
-                .Select(i => new DispositivoControlandoComponenteSecao(Slot(10 + 6 * i), Slot(11 + 6 * i)))
+                .Select(i => new DispositivoControlandoComponenteSecao(Slot(10 + 6 * i), Slot(11 + 6 * i), Slot(12 + 6 * i), Slot(13 + 6 * i), Slot(14 + 6 * i), Slot(15 + 6 * i)))
                 .ToArray();
         }
 

@@ -244,6 +244,8 @@ namespace Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPu
         public float? PorcentagemNivelTanqueP3 { get; set; } = 0f;
         public bool? RetornoCalibradoP1 { get; set; } = false;
         public bool? InverterValvulaP1 { get; set; } = false;
+        public bool? InverterValvulaP2 { get; set; } = false;
+        public bool? InverterValvulaP3 { get; set; } = false;
     }
 }
 

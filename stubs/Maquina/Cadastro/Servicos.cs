@@ -15,6 +15,8 @@ using Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloBasico.SaidasPonteH
 using Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloBasico.SaidasPonteH.Dados;
 using Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloBasico.SaidasTransistor;
 using Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloBasico.SaidasTransistor.Dados;
+using Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloFrequencia.ControladoresFluxo;
+using Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloFrequencia.ControladoresFluxo.Dados;
 using Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloFrequencia.ControladoresFluxoIncremental;
 using Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloFrequencia.ControladoresFluxoIncremental.Dados;
 using Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloPosicao.SensoresPosicao;
@@ -24,6 +26,8 @@ using Solribex.Maquina.Embarcado.ComponentesTeorico.Mensagens.ModuloBasico.Saida
 using Solribex.Maquina.Embarcado.ComponentesTeorico.Mensagens.ModuloBasico.SaidasPonteH.Dados;
 using Solribex.Maquina.Embarcado.ComponentesTeorico.Mensagens.ModuloBasico.SaidasTransistor;
 using Solribex.Maquina.Embarcado.ComponentesTeorico.Mensagens.ModuloBasico.SaidasTransistor.Dados;
+using Solribex.Maquina.Embarcado.ComponentesTeorico.Mensagens.ModuloFrequencia.ControladoresFluxo;
+using Solribex.Maquina.Embarcado.ComponentesTeorico.Mensagens.ModuloFrequencia.ControladoresFluxo.Dados;
 using Solribex.Maquina.Embarcado.ComponentesTeorico.Mensagens.ModuloFrequencia.ControladoresFluxoIncremental;
 using Solribex.Maquina.Embarcado.ComponentesTeorico.Mensagens.ModuloFrequencia.ControladoresFluxoIncremental.Dados;
 using Solribex.Maquina.Mensagens.AberturaAlarmes;
@@ -121,6 +125,40 @@ namespace Solribex.Maquina.Cadastro.ServicoAplicacao.DominioEmbarcado.Componente
                 else sucesso = false;
             }
             return sucesso;
+        }
+    }
+
+    /// <summary>The same for a positional flow controller.</summary>
+    public static class ServicoComponenteControladorFluxo
+    {
+        public static async Task<ControladorFluxo> Obter(Bus bus, IdentidadeDispositivo solicitante, ComponenteTeorico componente, CancellationToken cancellationToken = default)
+        {
+            if (componente?.IdentidadeComponente is null) return null;
+            var consulta = await bus.Send(new ObterControladorFluxo(solicitante, componente.IdentidadeComponente), cancellationToken).ConfigureAwait(false);
+            return consulta.TryGetValue(out var controlador, out _) ? controlador : null;
+        }
+
+        /// <summary>The slot's stored settings; the first time, those the assigned controller has, which are then stored.</summary>
+        public static async Task<ControladorFluxoTeorico> ObterTeorico(Bus bus, IdentidadeDispositivo solicitante, ComponenteTeorico componente, CancellationToken cancellationToken = default)
+        {
+            if (componente?.IdentidadeComponente is null) return null;
+            var consulta = await bus.Send(new ObterControladorFluxoTeorico(solicitante, componente.Identidade), cancellationToken).ConfigureAwait(false);
+            if (consulta.TryGetValue(out var teorico, out _)) return teorico;
+            var controlador = await Obter(bus, solicitante, componente, cancellationToken).ConfigureAwait(false);
+            if (controlador is null) return null;
+            var aviso = await bus.Send(new ConfigurarControladorFluxoTeorico(solicitante, componente.Identidade, controlador.Configuracao), cancellationToken).ConfigureAwait(false);
+            return aviso == AvisosControladorFluxoTeorico.Nenhum ? new ControladorFluxoTeorico(componente.Identidade, controlador.Configuracao) : null;
+        }
+
+        /// <summary>Writes the stored setting to the controller, which is updated too.</summary>
+        public static async Task<bool> Configurar(Bus bus, IdentidadeDispositivo solicitante, ControladorFluxoTeorico teorico, ControladorFluxo controlador, CancellationToken cancellationToken = default)
+        {
+            var configuracao = teorico?.ConfiguracaoControladorFluxo;
+            if (configuracao is null || controlador is null) return false;
+            var aviso = await bus.Send(new ConfigurarControladorFluxo(solicitante, controlador.Identidade, configuracao), cancellationToken).ConfigureAwait(false);
+            if (aviso != AvisosControladorFluxo.Sucesso) return false;
+            controlador.Configuracao = configuracao with { };
+            return true;
         }
     }
 

@@ -1,0 +1,64 @@
+using System.Globalization;
+using Solribex.Dominio.Mensagens.ModuloValores;
+using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.Alarmes;
+using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Base;
+using Solribex.Mathematics.Model.TimeDate;
+
+namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Tests.Base;
+
+public class BibliotecaAlarmeTests
+{
+    private static readonly CoarseSolribexEpochDateTime Quando = CoarseSolribexEpochDateTime.FromDateTime(new DateTime(2024, 3, 5, 9, 7, 0, DateTimeKind.Local));
+    private static readonly TraducoesNome Nomes = new("Vazão mínima", "Caudal mínimo", "Minimum flow");
+
+    [Fact]
+    public void DateAndHourAreUnpadded()
+    {
+        var alarme = new BibliotecaAlarme(FabricaIdentidadeAlarmePulverizacao.VazaoMaxima, "Vazão máxima", Quando, true);
+
+        Assert.Equal("5 / 3 / 2024", alarme.Data);
+        Assert.Equal("9 : 7", alarme.Hora);
+        Assert.Equal("Vazão máxima", alarme.TipoAlarme);
+        Assert.True(alarme.Critico);
+    }
+
+    [Fact]
+    public void NameFollowsTheCultureAndDescriptionIsTheAlarmKey()
+    {
+        var cultura = CultureInfo.CurrentCulture;
+        try
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("es-AR");
+            var minima = new BibliotecaAlarme(FabricaIdentidadeAlarmePulverizacao.VazaoMinima, Nomes, Quando);
+            Assert.Equal("Caudal mínimo", minima.TipoAlarme);
+            Assert.Equal("VazaoMinima", minima.Descricao);
+
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            var tanque = new BibliotecaAlarme(FabricaIdentidadeAlarmePulverizacao.CapacidadeDoTanque, Nomes, Quando);
+            Assert.Equal("Minimum flow", tanque.TipoAlarme);
+            Assert.Equal("CapacidadeTanqueMinimaLitros", tanque.Descricao);
+
+            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+            var outro = new BibliotecaAlarme(FabricaIdentidadeAlarmePulverizacao.PerdaSinalGps, Nomes, Quando);
+            Assert.Equal("Vazão mínima", outro.TipoAlarme);
+            Assert.Null(outro.Descricao);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = cultura;
+        }
+    }
+
+    [Fact]
+    public void SettingAnEqualValueRaisesNothing()
+    {
+        var alarme = new BibliotecaAlarme(FabricaIdentidadeAlarmePulverizacao.VazaoMaxima, "A", Quando);
+        var nomes = new List<string>();
+        alarme.PropertyChanged += (_, e) => nomes.Add(e.PropertyName);
+
+        alarme.TipoAlarme = "A";
+        alarme.TipoAlarme = "a";
+
+        Assert.Equal(new[] { nameof(BibliotecaAlarme.TipoAlarme) }, nomes);
+    }
+}

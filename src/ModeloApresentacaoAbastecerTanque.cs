@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Solribex.Presentation.View;
 using Solribex.Maquina.Cadastro.ModeloAplicacao;
+using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Cadastro;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Utils;
 
@@ -88,6 +89,43 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
         }
 
         /// <summary>
+        /// One row per product of the controller type, counted as the tank settings screen counts
+        /// them, in P1..P3 order, from the saved names, capacities and alarm levels and the current
+        /// tank levels; each row's changes then update the button state.
+        /// </summary>
+        protected override Task OnRunStarting(ModeloControladorPulverizacao input)
+        {
+            Solribex.Validation.Requires.NotNull(input, nameof(input));
+            ModeloControlador = input;
+
+            var parametros = ModeloControlador.Parametros;
+            var indicadores = ModeloControlador.Indicadores;
+            int produtos = ModeloControlador.Identidade switch
+            {
+                IdentidadeTipoControladorPulverizacao.DoisRetornos or IdentidadeTipoControladorPulverizacao.RetornosTriplo => 1,
+                IdentidadeTipoControladorPulverizacao.RetornosTriploIndependente or IdentidadeTipoControladorPulverizacao.RetornosTriploMetrologico => 2,
+                IdentidadeTipoControladorPulverizacao.RetornosTriploLigado or IdentidadeTipoControladorPulverizacao.RetornosTriploLigadoMetrologico => 3,
+                _ => 0
+            };
+
+            ProdutosTanque.Clear();
+            if (produtos > 0)
+                ProdutosTanque.Add(CriarDadosTanqueProdutos(parametros.NomeProdutoP1, StringsLiquido.Produto1, parametros.TanqueP1, parametros.PorcentagemNivelTanqueP1, indicadores.NivelTanqueP1));
+            if (produtos > 1)
+                ProdutosTanque.Add(CriarDadosTanqueProdutos(parametros.NomeProdutoP2, StringsLiquido.Produto2, parametros.TanqueP2, parametros.PorcentagemNivelTanqueP2, indicadores.NivelTanqueP2));
+            if (produtos > 2)
+                ProdutosTanque.Add(CriarDadosTanqueProdutos(parametros.NomeProdutoP3, StringsLiquido.Produto3, parametros.TanqueP3, parametros.PorcentagemNivelTanqueP3, indicadores.NivelTanqueP3));
+
+            DesabilitarAbastecer = false;
+            for (int i = 0; i < ProdutosTanque.Count; i++)
+            {
+                ProdutosTanque[i].PropertyChanged += ModeloApresentacaoTanqueDoProduto_PropertyChanged;
+            }
+
+            return base.OnRunStarting(input);
+        }
+
+        /// <summary>
         /// Detaching the handler stops item changes from updating the button state after the screen
         /// finishes.
         /// </summary>
@@ -113,7 +151,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
                 return;
             }
 
-            if (ProdutosTanque.Any(item => item.PorcentagemTanque < 99 && item.PorcentagemTanque > 0))
+            if (ProdutosTanque.Any(item => item.TanqueAtualPorcentagem < 99 && item.TanqueAtualPorcentagem > 0))
             {
                 DesabilitarAbastecer = false;
                 return;
@@ -125,7 +163,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
                 return;
             }
 
-            DesabilitarAbastecer = ProdutosTanque.Any(item => item.Selecionado && item.PorcentagemTanque < 99 && item.Abastecer == null);
+            DesabilitarAbastecer = ProdutosTanque.Any(item => item.Selecionado && item.TanqueAtualPorcentagem < 99 && item.Abastecer == null);
         }
 
         private DadosTanqueProdutos CriarDadosTanqueProdutos(string nomeProduto, string nomeTraducao, float? capacidadeTanque, float? porcentagemNivelDoTanque, float? tanqueAtual)

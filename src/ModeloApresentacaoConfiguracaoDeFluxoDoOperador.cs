@@ -270,7 +270,7 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperador : ModeloApresentaca
 
     private void SetarListaDeProdutos()
     {
-        Requires.NotNull(ModeloControlador?.Parametros, nameof(ModeloControlador?.Parametros));
+        Requires.NotNull(ModeloControlador?.Parametros, nameof(ModeloControlador.Parametros));
         ListaDeProdutos.Clear();
         string nomeProduto;
         // The controller type fixes how many products (1 to 3) the screen shows. An unknown type
@@ -388,9 +388,9 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperador : ModeloApresentaca
 
     private async Task<bool> SetarPropriedades()
     {
-        Requires.NotNull(ModeloControlador?.Parametros, nameof(ModeloControlador?.Parametros));
+        Requires.NotNull(ModeloControlador?.Parametros, nameof(ModeloControlador.Parametros));
         Requires.NotNull(ModeloControlador?.DispositivoControlando?.Identidade.IdentidadeDispositivo,
-            nameof(ModeloControlador?.DispositivoControlando?.Identidade.IdentidadeDispositivo));
+            nameof(ModeloControlador.DispositivoControlando.Identidade.IdentidadeDispositivo));
 
         InfoTipoAplicacao = Pulverizacao;
         // Largura must have a value here; reading Value on an empty nullable throws.
@@ -528,7 +528,7 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperador : ModeloApresentaca
         IdentidadeComponenteTeorico idComponenteTeorico)
     {
         Requires.NotNull(ModeloControlador?.DispositivoControlando?.Identidade,
-            nameof(ModeloControlador?.DispositivoControlando?.Identidade));
+            nameof(ModeloControlador.DispositivoControlando.Identidade));
         Requires.NotNull(ConfiguracaoIncrementalAtual, nameof(ConfiguracaoIncrementalAtual));
         // The edited constant is copied into the selected product's configuration just before
         // sending. This means the object held in ListaDeConfiguracoesIncremental also carries the
@@ -549,7 +549,7 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperador : ModeloApresentaca
         IdentidadeComponenteTeorico idComponenteTeorico)
     {
         Requires.NotNull(ModeloControlador?.DispositivoControlando?.Identidade,
-            nameof(ModeloControlador?.DispositivoControlando?.Identidade));
+            nameof(ModeloControlador.DispositivoControlando.Identidade));
         Requires.NotNull(ConfiguracaoPosicionalAtual, nameof(ConfiguracaoPosicionalAtual));
         // The constant is stored as pulses per litre on the positional configuration held for the
         // selected product, then sent to the unit.
@@ -632,12 +632,12 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperador : ModeloApresentaca
                 break;
             case 1:
                 AcionamentoValvula = ModeloControlador?.Parametros.TempoAberturaValvulaP2;
-                InfoQtdBicos = ModeloControlador?.Parametros.QuantidadeDeBicosP1;
+                InfoQtdBicos = ModeloControlador?.Parametros.QuantidadeDeBicosP2;
                 VazaoMinima = ModeloControlador?.Parametros.VazaoMinimoP2;
                 break;
             case 2:
                 AcionamentoValvula = ModeloControlador?.Parametros.TempoAberturaValvulaP3;
-                InfoQtdBicos = ModeloControlador?.Parametros.QuantidadeDeBicosP1;
+                InfoQtdBicos = ModeloControlador?.Parametros.QuantidadeDeBicosP3;
                 VazaoMinima = ModeloControlador?.Parametros.VazaoMinimoP3;
                 break;
             default:

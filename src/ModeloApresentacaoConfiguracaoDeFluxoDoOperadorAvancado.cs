@@ -34,9 +34,9 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado : ModeloApr
     get;
     set
     {
-      if (Equals(this.field, value))
+      if (Equals(field, value))
         return;
-      this.field = value;
+      field = value;
       this.OnPropertyChanged(nameof (ComandoSalvar));
     }
   }
@@ -46,9 +46,9 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado : ModeloApr
     get;
     set
     {
-      if (Equals(this.field, value))
+      if (Equals(field, value))
         return;
-      this.field = value;
+      field = value;
       this.OnPropertyChanged(nameof (ComandoVoltar));
     }
   }
@@ -58,9 +58,9 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado : ModeloApr
     get;
     set
     {
-      if (Equals(this.field, value))
+      if (Equals(field, value))
         return;
-      this.field = value;
+      field = value;
       this.OnPropertyChanged(nameof (ShowPopupSalvar));
     }
   }
@@ -70,9 +70,9 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado : ModeloApr
     get;
     set
     {
-      if (Equals(this.field, value))
+      if (Equals(field, value))
         return;
-      this.field = value;
+      field = value;
       this.OnPropertyChanged(nameof (ShowPopupSalvoComSucesso));
     }
   }
@@ -88,9 +88,9 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado : ModeloApr
     set
     {
       ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado configuracaoDeFluxoDoOperador = this;
-      if (string.Equals(this.field, value, StringComparison.Ordinal))
+      if (string.Equals(field, value, StringComparison.Ordinal))
         return;
-      this.field = value;
+      field = value;
       configuracaoDeFluxoDoOperador.OnProdutoSelecionadoChanged();
       this.OnPropertyChanged(nameof (ProdutoSelecionado));
     }
@@ -106,9 +106,9 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado : ModeloApr
     set
     {
       ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado configuracaoDeFluxoDoOperador = this;
-      if (value == this.field)
+      if (value == field)
         return;
-      this.field = value;
+      field = value;
       configuracaoDeFluxoDoOperador.OnRetornoCalibradoChanged();
       this.OnPropertyChanged(nameof (RetornoCalibrado));
     }
@@ -120,9 +120,9 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado : ModeloApr
     set
     {
       ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado configuracaoDeFluxoDoOperador = this;
-      if (value == this.field)
+      if (value == field)
         return;
-      this.field = value;
+      field = value;
       configuracaoDeFluxoDoOperador.OnInverterValvulaChanged();
       this.OnPropertyChanged(nameof (InverterValvula));
     }
@@ -133,9 +133,9 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado : ModeloApr
     get;
     set
     {
-      if (value == this.field)
+      if (value == field)
         return;
-      this.field = value;
+      field = value;
       this.OnPropertyChanged(nameof (IsSalvarEnabled));
     }
   }

@@ -34,9 +34,9 @@ public class ModeloApresentacaoConfiguracaoDoTanque(
     get;
     set
     {
-      if (Equals(this.field, value))
+      if (Equals(field, value))
         return;
-      this.field = value;
+      field = value;
       this.OnPropertyChanged(nameof (ShowPopupSalvar));
     }
   } = new SynchronizedCommand((Action) (() => { }));
@@ -46,9 +46,9 @@ public class ModeloApresentacaoConfiguracaoDoTanque(
     get;
     set
     {
-      if (value == this.field)
+      if (value == field)
         return;
-      this.field = value;
+      field = value;
       this.OnPropertyChanged(nameof (IsSalvarEnabled));
     }
   }

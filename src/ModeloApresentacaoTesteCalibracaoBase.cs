@@ -516,7 +516,7 @@ public abstract partial class ModeloApresentacaoTesteCalibracaoBase : ModeloApre
                     Mathematics.Model.TimeDate.CoarseSolribexEpochDateTime.Now),
                 ModeloControlador.SessaoDeTrabalho.Identidade,
                 ModeloControlador.StatusControlador.SensorPosicao.Posicao,
-                new Mathematics.Model.Dimensions.Time.Second((float)(inicioCalibracao - DateTime.Now).TotalSeconds),
+                new Mathematics.Model.Dimensions.Time.Second((float)(DateTime.Now - inicioCalibracao).TotalSeconds),
                 0f
             );
 

@@ -6,3 +6,5 @@ namespace Solribex.Dominio.Mensagens.ModuloValores
     /// <summary>A name in the three languages of the terminal.</summary>
     public sealed record TraducoesNome(string NomePortugues, string NomeEspanhol, string NomeIngles);
 }
+
+namespace Solribex.Dominio.Mensagens.ModuloCapacidade.Dados { internal static class NamespaceMarker { } }

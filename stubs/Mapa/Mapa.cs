@@ -79,3 +79,4 @@ namespace Solribex.Mapa.Mensagens
 }
 
 namespace Solribex.Mapa.Mensagens.FakeLayers { internal static class NamespaceMarker { } }
+namespace Solribex.Mapa.Mensagens.ModuloApresentacao.ModuloExibicaoDoFluxo { internal static class NamespaceMarker { } }

@@ -41,6 +41,31 @@ using Solribex.Validation;
 namespace Solribex.Maquina.Cadastro.ModeloAplicacao.DominioControlador.Controladores
 {
     /// <summary>
+    /// The status of one section of a controller, by its index on the device (from 0): open (true)
+    /// or closed. It is what StatusControlador.Secoes holds and what the screens show per section;
+    /// a change of Status is notified.
+    /// </summary>
+    public sealed class StatusSecaoControlador(byte indice) : System.ComponentModel.INotifyPropertyChanged
+    {
+        private bool status;
+
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        public byte Indice { get; } = indice;
+
+        public bool Status
+        {
+            get => status;
+            set
+            {
+                if (status == value) return;
+                status = value;
+                PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Status)));
+            }
+        }
+    }
+
+    /// <summary>
     /// Settings of a controller model. The stand-in acts on VelocidadeMinima (below it the machine
     /// is stopped) and AmostrasFiltroVelocidade (the filtered speed is the mean of that many last
     /// readings with a GPS solution); the others are kept as given.
@@ -93,6 +118,7 @@ namespace Solribex.Maquina.Cadastro.ModeloAplicacao.DominioControlador.Controlad
     {
         private readonly List<TSensores> sensoresSecao = new();
         private readonly List<TSensores> sensoresSecaoEditavel = new();
+        private readonly List<TParametro> parametrosSecaoEditavel = new();
         private readonly Queue<float> velocidades = new();
         private readonly List<ApontamentoAlarmeResumido> alarmesAbertos = new();
         private DispositivoControlandoComponente dispositivoControlando;
@@ -138,6 +164,9 @@ namespace Solribex.Maquina.Cadastro.ModeloAplicacao.DominioControlador.Controlad
         /// <summary>One per section of the device, in order.</summary>
         public IReadOnlyList<TSensores> SensoresSecaoEditavel => sensoresSecaoEditavel;
 
+        /// <summary>The editable parameters of each section of the device, in order (defaults until set).</summary>
+        public IReadOnlyList<TParametro> ParametrosSecaoEditavel => parametrosSecaoEditavel;
+
         /// <summary>
         /// The status the current reading is processed with: the editable status as it was at the
         /// reading, except the GPS solution, which is the one in effect before the reading (so the
@@ -152,7 +181,7 @@ namespace Solribex.Maquina.Cadastro.ModeloAplicacao.DominioControlador.Controlad
 
         public TMetasSensor MetasSensor { get; } = new();
 
-        /// <summary>The controlled device; setting it sizes the per-section sensors and statuses (sections start closed).</summary>
+        /// <summary>The controlled device; setting it sizes the per-section sensors, parameters and statuses (sections start closed).</summary>
         public DispositivoControlandoComponente DispositivoControlando
         {
             get => dispositivoControlando;
@@ -163,14 +192,16 @@ namespace Solribex.Maquina.Cadastro.ModeloAplicacao.DominioControlador.Controlad
                 int secoes = value?.Secoes.Count ?? 0;
                 sensoresSecao.Clear();
                 sensoresSecaoEditavel.Clear();
+                parametrosSecaoEditavel.Clear();
                 StatusControlador.Secoes.Clear();
                 StatusControladorEditavel.Secoes.Clear();
                 for (int i = 0; i < secoes; i++)
                 {
                     sensoresSecao.Add(new TSensores());
                     sensoresSecaoEditavel.Add(new TSensores());
-                    StatusControlador.Secoes.Add(new StatusSecao());
-                    StatusControladorEditavel.Secoes.Add(new StatusSecao());
+                    parametrosSecaoEditavel.Add(new TParametro());
+                    StatusControlador.Secoes.Add(new StatusSecaoControlador((byte)i));
+                    StatusControladorEditavel.Secoes.Add(new StatusSecaoControlador((byte)i));
                 }
             }
         }
@@ -325,7 +356,7 @@ namespace Solribex.Maquina.Cadastro.ModeloAplicacao.DominioControlador.Controlad
 
             StatusControladorEditavel.Status = false;
             StatusControlador.Status = false;
-            foreach (StatusSecao secao in StatusControladorEditavel.Secoes.Concat(StatusControlador.Secoes))
+            foreach (StatusSecaoControlador secao in StatusControladorEditavel.Secoes.Concat(StatusControlador.Secoes))
                 secao.Status = false;
 
             await ControladorFinalizado(cancellationToken).WithSync();
@@ -455,3 +486,4 @@ namespace Solribex.Maquina.Cadastro.ModeloAplicacao.DominioControlador.FabricaGe
 namespace Solribex.Maquina.Cadastro.ModeloAplicacao.DominioControlador.IndicadoresPerformance { internal static class NamespaceMarker { } }
 namespace Solribex.Maquina.Cadastro.ModeloAplicacao.DominioControlador.Controladores.Sinais { internal static class NamespaceMarker { } }
 namespace Solribex.Maquina.Cadastro.ModeloAplicacao.DominioControlador.Controladores.GerenciadorGeometria { internal static class NamespaceMarker { } }
+namespace Solribex.Maquina.Cadastro.ModeloAplicacao.DominioControlador.DispositivosControlando.Cadastros.ComponentesPropriedades.FluxoIncremental.Cadastros.Controladores { internal static class NamespaceMarker { } }

@@ -1,6 +1,6 @@
 // Stand-in for the maker's machine registry (Solribex.Maquina.Cadastro), which is not available:
 // the building blocks shared by every controller model — device and controller-type identities,
-// parameters, sensor sets and their averaging, sensor targets, the line series of samples, and
+// parameters, sensor sets and their averaging, the line series of samples, and
 // the controlled device with its component slots.
 using System.Collections.Concurrent;
 using System.Reflection;
@@ -80,14 +80,6 @@ namespace Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloBa
         internal IEnumerable<(string Nome, MediaSensor Sensor)> Todos() =>
             propriedades.GetOrAdd(GetType(), t => t.GetProperties().Where(p => p.PropertyType == typeof(MediaSensor)).ToArray())
                 .Select(p => (p.Name, (MediaSensor)p.GetValue(this)));
-    }
-
-    /// <summary>The target of a sensor and the deviation accepted around it (in the sensor's unit).</summary>
-    public sealed class MetaSensor
-    {
-        public float Meta { get; set; }
-
-        public float Desvio { get; set; }
     }
 
     /// <summary>The series of samples drawn as a line: each sample holds the Valor of every sensor. Keeps the newest Capacidade.</summary>
@@ -184,3 +176,5 @@ namespace Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloBa
         public IReadOnlyList<DispositivoControlandoComponenteSecao> SecoesComponente { get; }
     }
 }
+
+namespace Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloBase.Dispositivos { internal static class NamespaceMarker { } }

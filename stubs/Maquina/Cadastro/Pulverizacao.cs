@@ -4,6 +4,7 @@
 using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloBase;
 using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloBase.Sensores;
 using Solribex.Maquina.Mensagens.ModuloControlador.Alarmes.Dados;
+using Solribex.Maquina.Mensagens.ModuloControlador.Sensores.Dados;
 using Solribex.Maquina.Mensagens.ModuloOperacao.SessoesDeTrabalho.Dados;
 
 namespace Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador
@@ -124,9 +125,15 @@ namespace Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPu
         public MediaSensor PressaoBarP3 { get; } = new();
     }
 
-    /// <summary>Targets: the dose error of each product is accepted within ±10 % by default.</summary>
+    /// <summary>
+    /// Targets: the dose error of each product is accepted within ±10 % by default; the dose targets
+    /// (L/ha) start unset (0), the doses being given by the model's command.
+    /// </summary>
     public sealed class MetasSensorPulverizacao
     {
+        public MetaSensor DoseTeoricaP1 { get; } = new();
+        public MetaSensor DoseTeoricaP2 { get; } = new();
+        public MetaSensor DoseTeoricaP3 { get; } = new();
         public MetaSensor ErroDaDoseP1 { get; } = new() { Meta = 0f, Desvio = 10f };
         public MetaSensor ErroDaDoseP2 { get; } = new() { Meta = 0f, Desvio = 10f };
         public MetaSensor ErroDaDoseP3 { get; } = new() { Meta = 0f, Desvio = 10f };
@@ -152,6 +159,7 @@ namespace Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPu
         public static readonly IdentidadeAlarme ValvulaNaoFecha = new(8);
         public static readonly IdentidadeAlarme DoseForaDaMeta = new(9);
         public static readonly IdentidadeAlarme ValvulaSemComunicacao = new(10);
+        public static readonly IdentidadeAlarme SistemaCalibrado = new(11);
     }
 
     /// <summary>Alarm targets of the sprayer (none are set by the code yet).</summary>
@@ -226,7 +234,10 @@ namespace Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPu
 {
     /// <summary>
     /// Parameters of the sprayer: flow limits in L/min (a maximum of 0 is no limit), tank capacity
-    /// in litres and its alarm level in percent, calibrated return and inverted main valve.
+    /// in litres and its alarm level in percent, calibrated return and inverted main valve, product
+    /// names (null until named), nozzle count, valve opening time in seconds, the simulated speed in
+    /// km/h (null until set) and whether section valves are driven by transistor outputs rather than
+    /// H-bridges.
     /// </summary>
     public sealed class ParametroTipoAplicacaoPulverizacao : ParametrosBase
     {
@@ -243,13 +254,27 @@ namespace Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPu
         public float? PorcentagemNivelTanqueP2 { get; set; } = 0f;
         public float? PorcentagemNivelTanqueP3 { get; set; } = 0f;
         public bool? RetornoCalibradoP1 { get; set; } = false;
+        public bool? RetornoCalibradoP2 { get; set; } = false;
+        public bool? RetornoCalibradoP3 { get; set; } = false;
         public bool? InverterValvulaP1 { get; set; } = false;
         public bool? InverterValvulaP2 { get; set; } = false;
         public bool? InverterValvulaP3 { get; set; } = false;
+        public string NomeProdutoP1 { get; set; }
+        public string NomeProdutoP2 { get; set; }
+        public string NomeProdutoP3 { get; set; }
+        public float? QuantidadeDeBicosP1 { get; set; } = 0f;
+        public float? QuantidadeDeBicosP2 { get; set; } = 0f;
+        public float? QuantidadeDeBicosP3 { get; set; } = 0f;
+        public float? TempoAberturaValvulaP1 { get; set; } = 0f;
+        public float? TempoAberturaValvulaP2 { get; set; } = 0f;
+        public float? TempoAberturaValvulaP3 { get; set; } = 0f;
+        public float? VelocidadeSimulada { get; set; }
+        public bool? PreferenciaTransistor { get; set; } = false;
     }
 }
 
 namespace Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.Parametros { internal static class NamespaceMarker { } }
+namespace Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.Calibracao { internal static class NamespaceMarker { } }
 namespace Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.Secoes { internal static class NamespaceMarker { } }
 namespace Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.Sensores.Repositorio { internal static class NamespaceMarker { } }
 namespace Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposAplicacao.Repositorio { internal static class NamespaceMarker { } }

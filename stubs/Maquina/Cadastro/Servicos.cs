@@ -121,7 +121,7 @@ namespace Solribex.Maquina.Cadastro.ServicoAplicacao.DominioEmbarcado.Componente
                     continue;
                 }
                 var aviso = await bus.Send(new ConfigurarControladorFluxoIncremental(solicitante, controladores[i].Identidade, configuracao), cancellationToken).ConfigureAwait(false);
-                if (aviso == AvisosControladorFluxoIncremental.Sucesso) controladores[i].Configuracao = configuracao with { };
+                if (aviso == AvisosControladorFluxoIncremental.Sucesso) controladores[i].Configuracao = configuracao.Clone();
                 else sucesso = false;
             }
             return sucesso;
@@ -157,7 +157,7 @@ namespace Solribex.Maquina.Cadastro.ServicoAplicacao.DominioEmbarcado.Componente
             if (configuracao is null || controlador is null) return false;
             var aviso = await bus.Send(new ConfigurarControladorFluxo(solicitante, controlador.Identidade, configuracao), cancellationToken).ConfigureAwait(false);
             if (aviso != AvisosControladorFluxo.Sucesso) return false;
-            controlador.Configuracao = configuracao with { };
+            controlador.Configuracao = configuracao.Clone();
             return true;
         }
     }
@@ -333,6 +333,7 @@ namespace Solribex.Maquina.Cadastro.ServicoAplicacao.DominioBiblioteca.Bibliotec
             M(FabricaIdentidadeAlarmePulverizacao.ValvulaNaoFecha, "Válvula não fecha", "Válvula no cierra", "Valve does not close"),
             M(FabricaIdentidadeAlarmePulverizacao.DoseForaDaMeta, "Dose fora da meta", "Dosis fuera de la meta", "Dose off target"),
             M(FabricaIdentidadeAlarmePulverizacao.ValvulaSemComunicacao, "Válvula sem comunicação", "Válvula sin comunicación", "Valve not communicating"),
+            M(FabricaIdentidadeAlarmePulverizacao.SistemaCalibrado, "Sistema calibrado", "Sistema calibrado", "System calibrated", evento: true),
         }.ToDictionary(m => m.Identidade);
 
         /// <summary>The catalogue entry; null for an alarm it does not know.</summary>

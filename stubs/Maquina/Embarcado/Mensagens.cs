@@ -3,6 +3,8 @@
 // positional and incremental, H-bridge and transistor outputs), their commands, settings and
 // status, the stored ("teórico") settings of a device's component slots, and the requests and
 // events on the Bus that read, configure and command them. MicrocontroladorSimulado answers them.
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
 using Solribex.Framework.Aplicacao.Messaging;
 using Solribex.Maquina.Mensagens.ModuloControlador.DispositivosControlando.Dados;
 using Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloBasico.SaidasPonteH.Dados;
@@ -156,22 +158,69 @@ namespace Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloFrequencia.Cont
         };
     }
 
-    /// <summary>The set-point range the controller holds, in L/min.</summary>
-    public sealed record ConfiguracaoControladorFluxoIncremental
+    /// <summary>
+    /// The settings of an incremental flow controller: the set-point range it holds (L/min), the
+    /// range of the valve's duty cycle (%) and the flowmeter constant (pulses per litre). Each change
+    /// is notified; a copy (Clone) carries the values and not the subscribers.
+    /// </summary>
+    public sealed class ConfiguracaoControladorFluxoIncremental : INotifyPropertyChanged
     {
+        private float lpmSetPointMax;
+        private float lpmSetPointMin;
+        private float dutyMin;
+        private float dutyMax;
+        private float flowmeterK;
+
+        /// <summary>Every setting 0.</summary>
+        public ConfiguracaoControladorFluxoIncremental()
+        {
+        }
+
         public ConfiguracaoControladorFluxoIncremental(float lpmSetPointMax, float lpmSetPointMin)
         {
             LpmSetPointMax = lpmSetPointMax;
             LpmSetPointMin = lpmSetPointMin;
         }
 
-        public float LpmSetPointMax { get; set; }
+        private ConfiguracaoControladorFluxoIncremental(ConfiguracaoControladorFluxoIncremental original)
+        {
+            lpmSetPointMax = original.lpmSetPointMax;
+            lpmSetPointMin = original.lpmSetPointMin;
+            dutyMin = original.dutyMin;
+            dutyMax = original.dutyMax;
+            flowmeterK = original.flowmeterK;
+        }
 
-        public float LpmSetPointMin { get; set; }
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public float LpmSetPointMax { get => lpmSetPointMax; set => Alterar(ref lpmSetPointMax, value); }
+
+        public float LpmSetPointMin { get => lpmSetPointMin; set => Alterar(ref lpmSetPointMin, value); }
+
+        public float DutyMin { get => dutyMin; set => Alterar(ref dutyMin, value); }
+
+        public float DutyMax { get => dutyMax; set => Alterar(ref dutyMax, value); }
+
+        public float FlowmeterK { get => flowmeterK; set => Alterar(ref flowmeterK, value); }
+
+        public ConfiguracaoControladorFluxoIncremental Clone() => new(this);
+
+        private void Alterar(ref float campo, float valor, [CallerMemberName] string propriedade = null)
+        {
+            if (campo == valor) return;
+            campo = valor;
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propriedade));
+        }
     }
 
-    /// <summary>The flow the controller's flowmeter reads.</summary>
-    public sealed record StatusControladorFluxoIncremental(float LitrosPorMinuto);
+    /// <summary>
+    /// The flow the controller's flowmeter reads, and the same reading filtered (the mean of the
+    /// latest readings; the reading itself unless given).
+    /// </summary>
+    public sealed record StatusControladorFluxoIncremental(float LitrosPorMinuto)
+    {
+        public float LitrosPorMinutoFiltrado { get; init; } = LitrosPorMinuto;
+    }
 
     public sealed class ControladorFluxoIncremental(IdentidadeComponente identidade, ComandoControladorFluxoIncremental comando, ConfiguracaoControladorFluxoIncremental configuracao)
     {
@@ -187,7 +236,23 @@ namespace Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloFrequencia.Cont
 {
     public sealed record ObterTodosControladoresFluxoIncremental(IdentidadeDispositivo Solicitante, IdentidadeMicrocontrolador Microcontrolador) : IRequest<Result<ControladorFluxoIncremental[], AvisosControladorFluxoIncremental>>;
 
-    public sealed record ObterControladorFluxoIncremental(IdentidadeDispositivo Dispositivo, IdentidadeComponente IdentidadeComponente) : IRequest<Result<ControladorFluxoIncremental, AvisosControladorFluxoIncremental>>;
+    /// <summary>
+    /// Reads a controller. IncluirConfiguracao (true unless asked otherwise) asks for its settings,
+    /// which the reply leaves null otherwise; IncluirTabela asks for its calibration table too.
+    /// </summary>
+    public sealed record ObterControladorFluxoIncremental(IdentidadeDispositivo Dispositivo, IdentidadeComponente IdentidadeComponente) : IRequest<Result<ControladorFluxoIncremental, AvisosControladorFluxoIncremental>>
+    {
+        public ObterControladorFluxoIncremental(IdentidadeDispositivo dispositivo, IdentidadeComponente identidadeComponente, bool incluirConfiguracao, bool incluirTabela = false)
+            : this(dispositivo, identidadeComponente)
+        {
+            IncluirConfiguracao = incluirConfiguracao;
+            IncluirTabela = incluirTabela;
+        }
+
+        public bool IncluirConfiguracao { get; init; } = true;
+
+        public bool IncluirTabela { get; init; }
+    }
 
     public sealed record AlterarComandoControladorFluxoIncremental(IdentidadeDispositivo Dispositivo, IdentidadeComponente IdentidadeComponente, ComandoControladorFluxoIncremental Comando) : IRequest<AvisosControladorFluxoIncremental>;
 
@@ -232,18 +297,72 @@ namespace Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloFrequencia.Cont
         public override string ToString() => TipoComando == TipoComandoControladorFluxo.Parar ? "Parar" : $"{LitrosPorMinuto} L/min";
     }
 
-    /// <summary>The set-point range the controller holds, in L/min.</summary>
-    public sealed record ConfiguracaoControladorFluxo
+    /// <summary>
+    /// The settings of a positional flow controller: the set-point range it holds (L/min), the
+    /// valve's dead zone, starting power, power range and largest step (%), and the flowmeter
+    /// constant (pulses per litre). Each change is notified; a copy (Clone) carries the values and
+    /// not the subscribers.
+    /// </summary>
+    public sealed class ConfiguracaoControladorFluxo : INotifyPropertyChanged
     {
+        private float lpmSetPointMax;
+        private float lpmSetPointMin;
+        private Percent zonaMorta;
+        private Percent potenciaInicial;
+        private Percent potenciaMinima;
+        private Percent potenciaMaxima;
+        private Percent incrementoMaximo;
+        private float pulsosPorLitro;
+
+        /// <summary>Every setting 0.</summary>
+        public ConfiguracaoControladorFluxo()
+        {
+        }
+
         public ConfiguracaoControladorFluxo(float lpmSetPointMax, float lpmSetPointMin)
         {
             LpmSetPointMax = lpmSetPointMax;
             LpmSetPointMin = lpmSetPointMin;
         }
 
-        public float LpmSetPointMax { get; set; }
+        private ConfiguracaoControladorFluxo(ConfiguracaoControladorFluxo original)
+        {
+            lpmSetPointMax = original.lpmSetPointMax;
+            lpmSetPointMin = original.lpmSetPointMin;
+            zonaMorta = original.zonaMorta;
+            potenciaInicial = original.potenciaInicial;
+            potenciaMinima = original.potenciaMinima;
+            potenciaMaxima = original.potenciaMaxima;
+            incrementoMaximo = original.incrementoMaximo;
+            pulsosPorLitro = original.pulsosPorLitro;
+        }
 
-        public float LpmSetPointMin { get; set; }
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public float LpmSetPointMax { get => lpmSetPointMax; set => Alterar(ref lpmSetPointMax, value); }
+
+        public float LpmSetPointMin { get => lpmSetPointMin; set => Alterar(ref lpmSetPointMin, value); }
+
+        public Percent ZonaMorta { get => zonaMorta; set => Alterar(ref zonaMorta, value); }
+
+        public Percent PotenciaInicial { get => potenciaInicial; set => Alterar(ref potenciaInicial, value); }
+
+        public Percent PotenciaMinima { get => potenciaMinima; set => Alterar(ref potenciaMinima, value); }
+
+        public Percent PotenciaMaxima { get => potenciaMaxima; set => Alterar(ref potenciaMaxima, value); }
+
+        public Percent IncrementoMaximo { get => incrementoMaximo; set => Alterar(ref incrementoMaximo, value); }
+
+        public float PulsosPorLitro { get => pulsosPorLitro; set => Alterar(ref pulsosPorLitro, value); }
+
+        public ConfiguracaoControladorFluxo Clone() => new(this);
+
+        private void Alterar<T>(ref T campo, T valor, [CallerMemberName] string propriedade = null)
+        {
+            if (EqualityComparer<T>.Default.Equals(campo, valor)) return;
+            campo = valor;
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propriedade));
+        }
     }
 
     public sealed record StatusControladorFluxo(float LitrosPorMinuto);
@@ -262,7 +381,24 @@ namespace Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloFrequencia.Cont
 {
     public sealed record ObterTodosControladoresFluxo(IdentidadeDispositivo Solicitante, IdentidadeMicrocontrolador Microcontrolador) : IRequest<Result<ControladorFluxo[], AvisosControladorFluxo>>;
 
-    public sealed record ObterControladorFluxo(IdentidadeDispositivo Dispositivo, IdentidadeComponente IdentidadeComponente) : IRequest<Result<ControladorFluxo, AvisosControladorFluxo>>;
+    /// <summary>
+    /// Reads a controller with its settings. IncluirTabela asks for its calibration table too;
+    /// IncluirConfiguracao (true unless asked otherwise) asks for the settings, which the reply
+    /// leaves null otherwise.
+    /// </summary>
+    public sealed record ObterControladorFluxo(IdentidadeDispositivo Dispositivo, IdentidadeComponente IdentidadeComponente) : IRequest<Result<ControladorFluxo, AvisosControladorFluxo>>
+    {
+        public ObterControladorFluxo(IdentidadeDispositivo dispositivo, IdentidadeComponente identidadeComponente, bool incluirTabela, bool incluirConfiguracao = true)
+            : this(dispositivo, identidadeComponente)
+        {
+            IncluirTabela = incluirTabela;
+            IncluirConfiguracao = incluirConfiguracao;
+        }
+
+        public bool IncluirTabela { get; init; }
+
+        public bool IncluirConfiguracao { get; init; } = true;
+    }
 
     public sealed record AlterarComandoControladorFluxo(IdentidadeDispositivo Dispositivo, IdentidadeComponente IdentidadeComponente, ComandoControladorFluxo Comando) : IRequest<AvisosControladorFluxo>;
 
@@ -324,6 +460,13 @@ namespace Solribex.Maquina.Embarcado.ComponentesTeorico.Mensagens.ModuloFrequenc
         public IdentidadeComponenteTeorico Identidade { get; } = identidade;
 
         public ConfiguracaoControladorFluxoIncremental ConfiguracaoControladorFluxoIncremental { get; set; } = configuracao;
+
+        /// <summary>The same settings as ConfiguracaoControladorFluxoIncremental.</summary>
+        public ConfiguracaoControladorFluxoIncremental Configuracao
+        {
+            get => ConfiguracaoControladorFluxoIncremental;
+            set => ConfiguracaoControladorFluxoIncremental = value;
+        }
     }
 }
 
@@ -343,6 +486,13 @@ namespace Solribex.Maquina.Embarcado.ComponentesTeorico.Mensagens.ModuloFrequenc
         public IdentidadeComponenteTeorico Identidade { get; } = identidade;
 
         public ConfiguracaoControladorFluxo ConfiguracaoControladorFluxo { get; set; } = configuracao;
+
+        /// <summary>The same settings as ConfiguracaoControladorFluxo.</summary>
+        public ConfiguracaoControladorFluxo Configuracao
+        {
+            get => ConfiguracaoControladorFluxo;
+            set => ConfiguracaoControladorFluxo = value;
+        }
     }
 }
 

@@ -5,7 +5,10 @@
 // controller model and the component services send, with a failure value for a component it does
 // not have, and publishes the flow status: the flow follows the last command (litres per minute as
 // commanded; an incremental power command gives that share of the controller's LpmSetPointMax; stop
-// gives 0; hold keeps the flow).
+// gives 0; hold keeps the flow). A flow controller leaves the factory holding 1 to 100 L/min, with
+// the full power (duty) range and PulsosPorLitroFabrica; an incremental one reports its flow also
+// filtered, as the mean of its last three readings. A reading asked without the settings
+// (IncluirConfiguracao false) comes without them; there is no calibration table to include.
 //
 // Status is published after a command that changes a controller's flow, and every period for every
 // flow controller (the controller model answers each status with its next command, so the readings
@@ -37,12 +40,16 @@ using Solribex.Maquina.Embarcado.ComponentesTeorico.Mensagens.ModuloFrequencia.C
 using Solribex.Maquina.Mensagens.ModuloEmbarcado.Componentes.Dados;
 using Solribex.Maquina.Mensagens.ModuloEmbarcado.ComponentesTeorico.Dados;
 using Solribex.Maquina.Mensagens.ModuloEmbarcado.Microcontroladores.Dados;
+using Solribex.Mathematics.Model.Dimensions;
 
 namespace Solribex.Maquina.Embarcado;
 
 public sealed class MicrocontroladorSimulado : IDisposable
 {
     private const string Versao = "simulado 1.0";
+
+    /// <summary>The flowmeter constant a flow controller leaves the factory with, in pulses per litre.</summary>
+    public const float PulsosPorLitroFabrica = 100f;
 
     private readonly Bus bus;
     private readonly TimeProvider relogio;
@@ -79,7 +86,8 @@ public sealed class MicrocontroladorSimulado : IDisposable
         for (int i = 0; i < controladoresFluxo; i++)
         {
             var id = NovaIdentidade();
-            fluxosPosicionais[id] = new(id, new ComandoControladorFluxo(), new ConfiguracaoControladorFluxo(100, 1), this.relogio.GetUtcNow());
+            fluxosPosicionais[id] = new(id, new ComandoControladorFluxo(),
+                new ConfiguracaoControladorFluxo(100, 1) { PotenciaMaxima = new Percent(100), PulsosPorLitro = PulsosPorLitroFabrica }, this.relogio.GetUtcNow());
         }
         for (int i = 0; i < saidasPonteH; i++)
         {
@@ -154,7 +162,8 @@ public sealed class MicrocontroladorSimulado : IDisposable
     private IdentidadeComponente NovoFluxoIncremental()
     {
         var id = NovaIdentidade();
-        fluxosIncrementais[id] = new(id, new ComandoControladorFluxoIncremental(), new ConfiguracaoControladorFluxoIncremental(100, 1), relogio.GetUtcNow());
+        fluxosIncrementais[id] = new(id, new ComandoControladorFluxoIncremental(),
+            new ConfiguracaoControladorFluxoIncremental(100, 1) { DutyMax = 100, FlowmeterK = PulsosPorLitroFabrica }, relogio.GetUtcNow());
         return id;
     }
 
@@ -252,7 +261,7 @@ public sealed class MicrocontroladorSimulado : IDisposable
                 ? AvisosControladorFluxoIncremental.MicrocontroladorNaoEncontrado
                 : fluxosIncrementais.Values.Select(Copia).ToArray());
         Registrar<ObterControladorFluxoIncremental, Result<ControladorFluxoIncremental, AvisosControladorFluxoIncremental>>(r =>
-            Existe(fluxosIncrementais, r.IdentidadeComponente, out var fluxo) ? Copia(fluxo) : AvisosControladorFluxoIncremental.ComponenteNaoEncontrado);
+            Existe(fluxosIncrementais, r.IdentidadeComponente, out var fluxo) ? Copia(fluxo, r.IncluirConfiguracao) : AvisosControladorFluxoIncremental.ComponenteNaoEncontrado);
 
         RegistrarAsync<AlterarComandoControladorFluxoIncremental, AvisosControladorFluxoIncremental>(async (r, token) =>
         {
@@ -290,9 +299,9 @@ public sealed class MicrocontroladorSimulado : IDisposable
             {
                 if (!Existe(fluxosIncrementais, r.IdentidadeComponente, out var fluxo)) return AvisosControladorFluxoIncremental.ComponenteNaoEncontrado;
                 if (r.Configuracao is null || r.Configuracao.LpmSetPointMax < r.Configuracao.LpmSetPointMin) return AvisosControladorFluxoIncremental.ValorInvalido;
-                fluxo.Configuracao = configuracao = r.Configuracao with { };
+                fluxo.Configuracao = configuracao = r.Configuracao.Clone();
             }
-            await bus.Publish(new ConfiguracaoControladorFluxoIncrementalAlterado(r.IdentidadeComponente, configuracao with { }), token).ConfigureAwait(false);
+            await bus.Publish(new ConfiguracaoControladorFluxoIncrementalAlterado(r.IdentidadeComponente, configuracao.Clone()), token).ConfigureAwait(false);
             return AvisosControladorFluxoIncremental.Sucesso;
         });
     }
@@ -304,7 +313,7 @@ public sealed class MicrocontroladorSimulado : IDisposable
                 ? AvisosControladorFluxo.MicrocontroladorNaoEncontrado
                 : fluxosPosicionais.Values.Select(Copia).ToArray());
         Registrar<ObterControladorFluxo, Result<ControladorFluxo, AvisosControladorFluxo>>(r =>
-            Existe(fluxosPosicionais, r.IdentidadeComponente, out var fluxo) ? Copia(fluxo) : AvisosControladorFluxo.ComponenteNaoEncontrado);
+            Existe(fluxosPosicionais, r.IdentidadeComponente, out var fluxo) ? Copia(fluxo, r.IncluirConfiguracao) : AvisosControladorFluxo.ComponenteNaoEncontrado);
 
         RegistrarAsync<AlterarComandoControladorFluxo, AvisosControladorFluxo>(async (r, token) =>
         {
@@ -335,7 +344,7 @@ public sealed class MicrocontroladorSimulado : IDisposable
         {
             if (!Existe(fluxosPosicionais, r.IdentidadeComponente, out var fluxo)) return AvisosControladorFluxo.ComponenteNaoEncontrado;
             if (r.Configuracao is null || r.Configuracao.LpmSetPointMax < r.Configuracao.LpmSetPointMin) return AvisosControladorFluxo.ValorInvalido;
-            fluxo.Configuracao = r.Configuracao with { };
+            fluxo.Configuracao = r.Configuracao.Clone();
             return AvisosControladorFluxo.Sucesso;
         });
     }
@@ -344,19 +353,19 @@ public sealed class MicrocontroladorSimulado : IDisposable
     {
         Registrar<ObterControladorFluxoIncrementalTeorico, Result<ControladorFluxoIncrementalTeorico, AvisosControladorFluxoIncrementalTeorico>>(r =>
             r.IdentidadeComponenteTeorico is not null && teoricosFluxoIncremental.TryGetValue(r.IdentidadeComponenteTeorico, out var c)
-                ? new ControladorFluxoIncrementalTeorico(r.IdentidadeComponenteTeorico, c with { })
+                ? new ControladorFluxoIncrementalTeorico(r.IdentidadeComponenteTeorico, c.Clone())
                 : AvisosControladorFluxoIncrementalTeorico.NaoEncontrado);
         Registrar<ConfigurarControladorFluxoIncrementalTeorico, AvisosControladorFluxoIncrementalTeorico>(r =>
-            Guardar(teoricosFluxoIncremental, r.IdentidadeComponenteTeorico, r.Configuracao with { })
+            Guardar(teoricosFluxoIncremental, r.IdentidadeComponenteTeorico, r.Configuracao?.Clone())
                 ? AvisosControladorFluxoIncrementalTeorico.Sucesso
                 : AvisosControladorFluxoIncrementalTeorico.NaoEncontrado);
 
         Registrar<ObterControladorFluxoTeorico, Result<ControladorFluxoTeorico, AvisosControladorFluxoTeorico>>(r =>
             r.IdentidadeComponenteTeorico is not null && teoricosFluxo.TryGetValue(r.IdentidadeComponenteTeorico, out var c)
-                ? new ControladorFluxoTeorico(r.IdentidadeComponenteTeorico, c with { })
+                ? new ControladorFluxoTeorico(r.IdentidadeComponenteTeorico, c.Clone())
                 : AvisosControladorFluxoTeorico.NaoEncontrado);
         Registrar<ConfigurarControladorFluxoTeorico, AvisosControladorFluxoTeorico>(r =>
-            Guardar(teoricosFluxo, r.IdentidadeComponenteTeorico, r.Configuracao with { })
+            Guardar(teoricosFluxo, r.IdentidadeComponenteTeorico, r.Configuracao?.Clone())
                 ? AvisosControladorFluxoTeorico.Nenhum
                 : AvisosControladorFluxoTeorico.NaoEncontrado);
 
@@ -383,7 +392,7 @@ public sealed class MicrocontroladorSimulado : IDisposable
     }
 
     private static StatusControladorFluxoIncrementalAlterado StatusIncremental(Fluxo<ComandoControladorFluxoIncremental, ConfiguracaoControladorFluxoIncremental> fluxo, DateTimeOffset agora)
-        => new(fluxo.Identidade, new StatusControladorFluxoIncremental(fluxo.Vazao), agora, fluxo.Leitura(agora));
+        => new(fluxo.Identidade, new StatusControladorFluxoIncremental(fluxo.Vazao) { LitrosPorMinutoFiltrado = fluxo.Filtrar(fluxo.Vazao) }, agora, fluxo.Leitura(agora));
 
     private static StatusControladorFluxoAlterado StatusPosicional(Fluxo<ComandoControladorFluxo, ConfiguracaoControladorFluxo> fluxo, DateTimeOffset agora)
         => new(fluxo.Identidade, new StatusControladorFluxo(fluxo.Vazao), agora, fluxo.Leitura(agora));
@@ -394,14 +403,24 @@ public sealed class MicrocontroladorSimulado : IDisposable
     private static SaidaTransistor Copia(SaidaTransistor s) => new(s.Identidade, s.Comando, s.Configuracao);
 
     private static ControladorFluxoIncremental Copia(Fluxo<ComandoControladorFluxoIncremental, ConfiguracaoControladorFluxoIncremental> f)
-        => new(f.Identidade, f.Comando, f.Configuracao with { });
+        => Copia(f, true);
+
+    /// <summary>Without the settings when the reader did not ask for them (IncluirConfiguracao false).</summary>
+    private static ControladorFluxoIncremental Copia(Fluxo<ComandoControladorFluxoIncremental, ConfiguracaoControladorFluxoIncremental> f, bool configuracao)
+        => new(f.Identidade, f.Comando, configuracao ? f.Configuracao.Clone() : null);
 
     private static ControladorFluxo Copia(Fluxo<ComandoControladorFluxo, ConfiguracaoControladorFluxo> f)
-        => new(f.Identidade, f.Comando, f.Configuracao with { });
+        => Copia(f, true);
 
-    /// <summary>A flow controller: its last command, its settings, the flow it delivers, and when it was last read.</summary>
+    private static ControladorFluxo Copia(Fluxo<ComandoControladorFluxo, ConfiguracaoControladorFluxo> f, bool configuracao)
+        => new(f.Identidade, f.Comando, configuracao ? f.Configuracao.Clone() : null);
+
+    /// <summary>A flow controller: its last command, its settings, the flow it delivers, when it was last read and its latest readings.</summary>
     private sealed class Fluxo<TComando, TConfiguracao>(IdentidadeComponente identidade, TComando comando, TConfiguracao configuracao, DateTimeOffset ligado)
     {
+        public const int AmostrasFiltro = 3;
+
+        private readonly Queue<float> leituras = new();
         private DateTimeOffset ultimaLeitura = ligado;
 
         public IdentidadeComponente Identidade { get; } = identidade;
@@ -411,6 +430,15 @@ public sealed class MicrocontroladorSimulado : IDisposable
         public TConfiguracao Configuracao { get; set; } = configuracao;
 
         public float Vazao { get; set; }
+
+        /// <summary>The flowmeter's filter: the mean of this reading and the ones before it, AmostrasFiltro at most.</summary>
+        public float Filtrar(float vazao)
+        {
+            leituras.Enqueue(vazao);
+            while (leituras.Count > AmostrasFiltro)
+                leituras.Dequeue();
+            return leituras.Average();
+        }
 
         /// <summary>Takes a reading now: the time since the previous one (or since power-on).</summary>
         public TimeSpan Leitura(DateTimeOffset agora)

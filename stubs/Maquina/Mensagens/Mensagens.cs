@@ -1,10 +1,11 @@
 // Stand-in for the maker's machine messages (Solribex.Maquina.Mensagens), which are not available:
 // the data a controller model shares with the rest of the terminal (devices, sections, command and
-// sensor points, alarms and their records, work sessions, component identities) and the requests
-// and events on the Bus that carry them.
+// sensor points, sensor targets, alarms and their records, work sessions, component identities)
+// and the requests and events on the Bus that carry them.
 using Solribex.Dominio.Mensagens.ModuloValores;
 using Solribex.Framework.Aplicacao.Messaging;
 using Solribex.Mapa.Mensagens.Primitivas.Dados;
+using Solribex.Maquina.Cadastro.ModeloAplicacao.DominioControlador.Controladores;
 using Solribex.Maquina.Mensagens.ModuloControlador.DispositivosControlando.Dados;
 using Solribex.Maquina.Mensagens.ModuloControlador.Alarmes.Dados;
 using Solribex.Maquina.Mensagens.ModuloControlador.DispositivosAplicando.Dados;
@@ -87,11 +88,6 @@ namespace Solribex.Maquina.Mensagens.ModuloControlador.DispositivosProprios.Dado
 
 namespace Solribex.Maquina.Mensagens.ModuloControlador.PontosComando.Dados
 {
-    public sealed class StatusSecao
-    {
-        public bool Status { get; set; }
-    }
-
     /// <summary>
     /// The state of a controller at a moment: applying or not, stopped, each section open or not,
     /// the position reading, the area worked since the previous reading, and the time.
@@ -102,13 +98,45 @@ namespace Solribex.Maquina.Mensagens.ModuloControlador.PontosComando.Dados
 
         public bool Parado { get; set; }
 
-        public List<StatusSecao> Secoes { get; } = new();
+        public List<StatusSecaoControlador> Secoes { get; } = new();
 
         public LeituraSensorPosicao SensorPosicao { get; set; } = new(default, new KilometrePerHour(0), EnumTipoQualidadeSensorPosicao.Invalido, default);
 
         public SquareMetre Area { get; set; }
 
         public CoarseSolribexEpochDateTime DataHora { get; set; }
+    }
+}
+
+namespace Solribex.Maquina.Mensagens.ModuloControlador.Sensores.Dados
+{
+    /// <summary>
+    /// The target of a sensor (Meta, also read as Media), the deviation accepted around it before it
+    /// alarms (Desvio), and the lowest and highest values of its scale, all in the sensor's unit.
+    /// </summary>
+    public sealed class MetaSensor
+    {
+        public MetaSensor()
+        {
+        }
+
+        public MetaSensor(float min, float media, float max, float alarm)
+        {
+            Minimo = min;
+            Meta = media;
+            Maximo = max;
+            Desvio = alarm;
+        }
+
+        public float Meta { get; set; }
+
+        public float Media => Meta;
+
+        public float Desvio { get; set; }
+
+        public float Minimo { get; set; }
+
+        public float Maximo { get; set; }
     }
 }
 
@@ -215,7 +243,7 @@ namespace Solribex.Maquina.Mensagens.ModuloOperacao.SessoesDeTrabalho.Dados
 namespace Solribex.Maquina.Mensagens.ModuloOperacao.SessoesDeTrabalho
 {
     /// <summary>Published with a copy of the session each time a controller updates it.</summary>
-    public sealed record SessaoDeTrabalhoAlterada(SessaoDeTrabalho Sessao);
+    public sealed record SessaoDeTrabalhoAlterada(Dados.SessaoDeTrabalho Sessao);
 }
 
 namespace Solribex.Maquina.Mensagens.ModuloEmbarcado.Componentes.Dados
@@ -256,3 +284,5 @@ namespace Solribex.Maquina.Mensagens.Bibliotecas.Dados
 
 namespace Solribex.Maquina.Mensagens.ModuloControlador.DispositivosAplicando.Procedimentos.TiposAplicacao { internal static class NamespaceMarker { } }
 namespace Solribex.Maquina.Mensagens.ModuloControlador.DispositivosControlando.Lockable { internal static class NamespaceMarker { } }
+namespace Solribex.Maquina.Mensagens.ModuloControlador.ControladoresPulverizacao.ControladoresBase.Dados { internal static class NamespaceMarker { } }
+namespace Solribex.Maquina.Mensagens.ModuloOperacao.SessaoDeTrabalho.Dados { internal static class NamespaceMarker { } }

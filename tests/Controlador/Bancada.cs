@@ -1,5 +1,6 @@
 using Solribex.Framework.Aplicacao.Messaging;
 using Solribex.Mapa.Mensagens.Primitivas.Dados;
+using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador;
 using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioOperacao.ApontamentosAlarmeResumido;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Cadastro;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Controladores;
@@ -10,6 +11,7 @@ using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloBase.D
 using Solribex.Mathematics.Model.Dimensions.Length;
 using Solribex.Mathematics.Model.Dimensions.Speed;
 using Solribex.Mathematics.Model.TimeDate;
+using Solribex.Presentation.View;
 
 namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Tests.Controlador;
 
@@ -19,6 +21,16 @@ internal sealed class Relogio : TimeProvider
     public DateTimeOffset Agora { get; set; } = new(2026, 3, 5, 12, 0, 0, TimeSpan.Zero);
 
     public override DateTimeOffset GetUtcNow() => Agora;
+}
+
+/// <summary>Runs what is posted to it at once, so a screen's posted updates are done when the call returns.</summary>
+internal sealed class ContextoImediato : SynchronizationContext
+{
+    public override void Post(SendOrPostCallback d, object state) => d(state);
+
+    public override void Send(SendOrPostCallback d, object state) => d(state);
+
+    public override SynchronizationContext CreateCopy() => this;
 }
 
 /// <summary>
@@ -42,6 +54,29 @@ internal sealed class Bancada : IDisposable
     public Relogio Relogio { get; }
 
     public ModeloControladorPulverizacao Controlador { get; }
+
+    public SynchronizationContext Contexto { get; } = new ContextoImediato();
+
+    public MessageDialog Dialogo { get; } = new();
+
+    public NavigationController Navegacao { get; } = new();
+
+    /// <summary>A screen built as the host builds it.</summary>
+    public T Tela<T>() => (T)Activator.CreateInstance(typeof(T), Bus, Dialogo, Contexto, Navegacao);
+
+    /// <summary>
+    /// A controller of the type from the factory, on a microcontroller with what every type needs:
+    /// three flow controllers of each kind and H-bridges for three products on every section.
+    /// </summary>
+    public static async Task<Bancada> Criar(IdentidadeTipoControladorPulverizacao tipo, float[] larguras = null, bool iniciar = true)
+    {
+        var bus = new Bus();
+        var relogio = new Relogio();
+        int secoes = (larguras ?? [6f, 6f, 6f]).Length;
+        var micro = NovoMicro(bus, relogio, fluxosIncrementais: 3, fluxos: 3, pontesH: 3 * (secoes + 1) + 4);
+        var controlador = new FabricaControladorLiquido(bus, new ContextoImediato()).Criar(tipo);
+        return await Preparar(controlador, bus, micro, relogio, larguras, true, iniciar);
+    }
 
     public static MicrocontroladorSimulado NovoMicro(Bus bus, Relogio relogio, int fluxosIncrementais = 1, int fluxos = 0, int pontesH = 7, int transistores = 0)
         => new(bus, fluxosIncrementais, fluxos, pontesH, transistores, periodoStatus: Timeout.InfiniteTimeSpan, relogio: relogio);

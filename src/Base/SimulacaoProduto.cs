@@ -343,7 +343,11 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
             set
             {
                 if (ReferenceEquals(_secoes, value)) return;
+                foreach (SimulacaoStatusSecao secao in _secoes ?? Enumerable.Empty<SimulacaoStatusSecao>())
+                    secao.PropertyChanged -= SecaoAlterada;
                 _secoes = value;
+                foreach (SimulacaoStatusSecao secao in _secoes ?? Enumerable.Empty<SimulacaoStatusSecao>())
+                    secao.PropertyChanged += SecaoAlterada;
                 OnPropertyChanged();
                 CalcularLitrosPorMinutoTeorico();
             }
@@ -536,6 +540,15 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
 
         protected virtual void OnPropertyChanged([CallerMemberName] string? propertyName = null)
             => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+
+        /// <summary>
+        /// A section opening or closing changes the open width, so the theoretical flow follows it.
+        /// </summary>
+        private void SecaoAlterada(object? sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(SimulacaoStatusSecao.Status))
+                CalcularLitrosPorMinutoTeorico();
+        }
 
         private void CalcularLitrosPorMinutoTeorico()
         {

@@ -1,10 +1,9 @@
-using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Windows.Input;
+using PropertyChanged;
 using Solribex.Maquina.Mensagens.ModuloControlador.Sensores.Dados;
 using Solribex.Maquina.Mensagens.ModuloEmbarcado.Componentes.Dados;
 using Solribex.Mathematics.Model.Dimensions;
@@ -18,89 +17,14 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
     /// A change of Status runs ComandoAlterarStatusValvulaGeral with this product, so the screen
     /// drives its general valve.
     /// </summary>
+    /// <remarks>
+    /// Notification is woven by PropertyChanged.Fody: a setter returns when the value is equal,
+    /// otherwise assigns, runs the property's On…Changed method if there is one, then raises
+    /// PropertyChanged.
+    /// </remarks>
+    [SuppressPropertyChangedWarnings]
     public class SimulacaoProduto : INotifyPropertyChanged
     {
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int _numeroProduto;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private string _nome = string.Empty;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private float _doseTeorica;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private MetaSensor? _metaErroDose;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int _quantidadeBicos;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private float _tanqueAtual;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private float _capacidadeTanque;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private float _porcentagemTanqueMinimo;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private bool _inverterValvula;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private bool _retornoCalibrado;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private float _vazaoMaxima;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private float _vazaoMinima;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private float? _lpmSetPointMax;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private float? _lpmSetPointMin;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private IdentidadeComponente? _identidadeControladorFluxoPrincipal;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private IdentidadeComponente? _identidadeValvulaGeral;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private ReadOnlyObservableCollection<SimulacaoStatusSecao> _secoes = new(new ObservableCollection<SimulacaoStatusSecao>());
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private ICommand? _comandoAlterarStatusValvulaGeral;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private ICommand? _comandoAtualizarFluxoPrincipal;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private double _largura;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private bool _status;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private bool _semComunicacao;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private bool _manual;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private Percent _potenciaTeorica;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private float _litrosPorMinutoTeorico;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private float _litrosPorMinuto;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private float _dosagemAplicada;
-
         /// <summary>
         /// The last simulated speed given, in km/h; the theoretical flow and the applied dose use it.
         /// </summary>
@@ -111,390 +35,139 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
         /// <summary>
         /// Product 1 to 3.
         /// </summary>
-        public int NumeroProduto
-        {
-            get => _numeroProduto;
-            set
-            {
-                if (_numeroProduto == value) return;
-                _numeroProduto = value;
-                OnPropertyChanged();
-            }
-        }
+        public int NumeroProduto { get; set; }
 
-        public string Nome
-        {
-            get => _nome;
-            set
-            {
-                // Ordinal comparison, so a change only in letter case still notifies.
-                if (string.Equals(_nome, value, StringComparison.Ordinal)) return;
-                _nome = value;
-                OnPropertyChanged();
-            }
-        }
+        /// <summary>
+        /// Compared ordinally, so a change only in letter case still notifies.
+        /// </summary>
+        public string Nome { get; set; } = string.Empty;
 
         /// <summary>
         /// Target dose in L/ha; a change recomputes the theoretical flow at the last speed.
         /// </summary>
-        public float DoseTeorica
-        {
-            get => _doseTeorica;
-            set
-            {
-                if (_doseTeorica == value) return;
-                _doseTeorica = value;
-                OnPropertyChanged();
-                CalcularLitrosPorMinutoTeorico();
-            }
-        }
+        public float DoseTeorica { get; set; }
 
         /// <summary>
         /// Target and accepted deviation of the dose error, in percent.
         /// </summary>
-        public MetaSensor? MetaErroDose
-        {
-            get => _metaErroDose;
-            set
-            {
-                if (ReferenceEquals(_metaErroDose, value)) return;
-                _metaErroDose = value;
-                OnPropertyChanged();
-            }
-        }
+        public MetaSensor? MetaErroDose { get; set; }
 
-        public int QuantidadeBicos
-        {
-            get => _quantidadeBicos;
-            set
-            {
-                if (_quantidadeBicos == value) return;
-                _quantidadeBicos = value;
-                OnPropertyChanged();
-            }
-        }
+        public int QuantidadeBicos { get; set; }
 
         /// <summary>
         /// Tank level in litres.
         /// </summary>
-        public float TanqueAtual
-        {
-            get => _tanqueAtual;
-            set
-            {
-                if (_tanqueAtual == value) return;
-                _tanqueAtual = value;
-                OnPropertyChanged();
-            }
-        }
+        public float TanqueAtual { get; set; }
 
         /// <summary>
         /// Tank capacity in litres.
         /// </summary>
-        public float CapacidadeTanque
-        {
-            get => _capacidadeTanque;
-            set
-            {
-                if (_capacidadeTanque == value) return;
-                _capacidadeTanque = value;
-                OnPropertyChanged();
-            }
-        }
+        public float CapacidadeTanque { get; set; }
 
         /// <summary>
         /// Low-level alarm of the tank, in percent of its capacity.
         /// </summary>
-        public float PorcentagemTanqueMinimo
-        {
-            get => _porcentagemTanqueMinimo;
-            set
-            {
-                if (_porcentagemTanqueMinimo == value) return;
-                _porcentagemTanqueMinimo = value;
-                OnPropertyChanged();
-            }
-        }
+        public float PorcentagemTanqueMinimo { get; set; }
 
         /// <summary>
         /// The general valve opens on the opposite command.
         /// </summary>
-        public bool InverterValvula
-        {
-            get => _inverterValvula;
-            set
-            {
-                if (_inverterValvula == value) return;
-                _inverterValvula = value;
-                OnPropertyChanged();
-            }
-        }
+        public bool InverterValvula { get; set; }
 
         /// <summary>
         /// With a calibrated return the theoretical flow is for the whole boom, whatever sections are
         /// open; otherwise for the open sections, with the flow limits scaled alike.
         /// </summary>
-        public bool RetornoCalibrado
-        {
-            get => _retornoCalibrado;
-            set
-            {
-                if (_retornoCalibrado == value) return;
-                _retornoCalibrado = value;
-                OnPropertyChanged();
-                CalcularLitrosPorMinutoTeorico();
-            }
-        }
+        public bool RetornoCalibrado { get; set; }
 
         /// <summary>
         /// Highest theoretical flow in L/min; 0 is no limit.
         /// </summary>
-        public float VazaoMaxima
-        {
-            get => _vazaoMaxima;
-            set
-            {
-                if (_vazaoMaxima == value) return;
-                _vazaoMaxima = value;
-                OnPropertyChanged();
-                CalcularLitrosPorMinutoTeorico();
-            }
-        }
+        public float VazaoMaxima { get; set; }
 
         /// <summary>
         /// Lowest theoretical flow in L/min; it only lifts a flow above 0.
         /// </summary>
-        public float VazaoMinima
-        {
-            get => _vazaoMinima;
-            set
-            {
-                if (_vazaoMinima == value) return;
-                _vazaoMinima = value;
-                OnPropertyChanged();
-                CalcularLitrosPorMinutoTeorico();
-            }
-        }
+        public float VazaoMinima { get; set; }
 
         /// <summary>
         /// Highest set point the product's flow controller holds, in L/min; null until the screen
         /// reads it from the electronics.
         /// </summary>
-        public float? LpmSetPointMax
-        {
-            get => _lpmSetPointMax;
-            set
-            {
-                if (_lpmSetPointMax == value) return;
-                _lpmSetPointMax = value;
-                OnPropertyChanged();
-            }
-        }
+        public float? LpmSetPointMax { get; set; }
 
         /// <summary>
         /// Lowest set point the product's flow controller holds, in L/min; null until the screen
         /// reads it from the electronics.
         /// </summary>
-        public float? LpmSetPointMin
-        {
-            get => _lpmSetPointMin;
-            set
-            {
-                if (_lpmSetPointMin == value) return;
-                _lpmSetPointMin = value;
-                OnPropertyChanged();
-            }
-        }
+        public float? LpmSetPointMin { get; set; }
 
         /// <summary>
         /// The product's main flow controller; null when the device has none for it.
         /// </summary>
-        public IdentidadeComponente? IdentidadeControladorFluxoPrincipal
-        {
-            get => _identidadeControladorFluxoPrincipal;
-            set
-            {
-                if (_identidadeControladorFluxoPrincipal == value) return;
-                _identidadeControladorFluxoPrincipal = value;
-                OnPropertyChanged();
-            }
-        }
+        public IdentidadeComponente? IdentidadeControladorFluxoPrincipal { get; set; }
 
         /// <summary>
         /// The product's general valve; null when the device has none for it.
         /// </summary>
-        public IdentidadeComponente? IdentidadeValvulaGeral
-        {
-            get => _identidadeValvulaGeral;
-            set
-            {
-                if (_identidadeValvulaGeral == value) return;
-                _identidadeValvulaGeral = value;
-                OnPropertyChanged();
-            }
-        }
+        public IdentidadeComponente? IdentidadeValvulaGeral { get; set; }
 
         /// <summary>
-        /// The product's sections, in device order.
+        /// The product's sections, in device order. This product follows each one's Status, so the
+        /// theoretical flow is recomputed when a section opens or closes.
         /// </summary>
-        public ReadOnlyObservableCollection<SimulacaoStatusSecao> Secoes
-        {
-            get => _secoes;
-            set
-            {
-                if (ReferenceEquals(_secoes, value)) return;
-                foreach (SimulacaoStatusSecao secao in _secoes ?? Enumerable.Empty<SimulacaoStatusSecao>())
-                    secao.PropertyChanged -= SecaoAlterada;
-                _secoes = value;
-                foreach (SimulacaoStatusSecao secao in _secoes ?? Enumerable.Empty<SimulacaoStatusSecao>())
-                    secao.PropertyChanged += SecaoAlterada;
-                OnPropertyChanged();
-                CalcularLitrosPorMinutoTeorico();
-            }
-        }
+        public ReadOnlyObservableCollection<SimulacaoStatusSecao> Secoes { get; set; } = new(new ObservableCollection<SimulacaoStatusSecao>());
 
         /// <summary>
         /// Runs with this product as its parameter each time Status changes.
         /// </summary>
-        public ICommand? ComandoAlterarStatusValvulaGeral
-        {
-            get => _comandoAlterarStatusValvulaGeral;
-            set
-            {
-                if (Equals(_comandoAlterarStatusValvulaGeral, value)) return;
-                _comandoAlterarStatusValvulaGeral = value;
-                OnPropertyChanged();
-            }
-        }
+        public ICommand? ComandoAlterarStatusValvulaGeral { get; set; }
 
         /// <summary>
         /// The screen's command that sends this product's power to its flow controller (parameter:
         /// the product).
         /// </summary>
-        public ICommand? ComandoAtualizarFluxoPrincipal
-        {
-            get => _comandoAtualizarFluxoPrincipal;
-            set
-            {
-                if (Equals(_comandoAtualizarFluxoPrincipal, value)) return;
-                _comandoAtualizarFluxoPrincipal = value;
-                OnPropertyChanged();
-            }
-        }
+        public ICommand? ComandoAtualizarFluxoPrincipal { get; set; }
 
         /// <summary>
         /// Width of the whole boom, in metres.
         /// </summary>
-        public double Largura
-        {
-            get => _largura;
-            set
-            {
-                if (_largura == value) return;
-                _largura = value;
-                OnPropertyChanged();
-                CalcularLitrosPorMinutoTeorico();
-            }
-        }
+        public double Largura { get; set; }
 
         /// <summary>
         /// Spraying (general valve open) or not; a change runs ComandoAlterarStatusValvulaGeral.
         /// </summary>
-        public bool Status
-        {
-            get => _status;
-            set
-            {
-                if (_status == value) return;
-                _status = value;
-                OnPropertyChanged();
-                ComandoAlterarStatusValvulaGeral?.Execute(this);
-            }
-        }
+        public bool Status { get; set; }
 
         /// <summary>
         /// Set by the screen when a command to the general valve failed.
         /// </summary>
-        public bool SemComunicacao
-        {
-            get => _semComunicacao;
-            set
-            {
-                if (_semComunicacao == value) return;
-                _semComunicacao = value;
-                OnPropertyChanged();
-            }
-        }
+        public bool SemComunicacao { get; set; }
 
         /// <summary>
         /// The operator drives the flow controller's power by hand.
         /// </summary>
-        public bool Manual
-        {
-            get => _manual;
-            set
-            {
-                if (_manual == value) return;
-                _manual = value;
-                OnPropertyChanged();
-            }
-        }
+        public bool Manual { get; set; }
 
         /// <summary>
         /// Power the screen sends to the flow controller, -100 % to 100 %.
         /// </summary>
-        public Percent PotenciaTeorica
-        {
-            get => _potenciaTeorica;
-            set
-            {
-                if (_potenciaTeorica == value) return;
-                _potenciaTeorica = value;
-                OnPropertyChanged();
-            }
-        }
+        public Percent PotenciaTeorica { get; set; }
 
         /// <summary>
         /// Flow the dose asks for at the last speed, in L/min (see AtualizarLitrosPorMinutoTeorico).
         /// </summary>
-        public float LitrosPorMinutoTeorico
-        {
-            get => _litrosPorMinutoTeorico;
-            private set
-            {
-                if (_litrosPorMinutoTeorico == value) return;
-                _litrosPorMinutoTeorico = value;
-                OnPropertyChanged();
-            }
-        }
+        public float LitrosPorMinutoTeorico { get; private set; }
 
         /// <summary>
         /// The last flow reading of the main flow controller, in L/min.
         /// </summary>
-        public float LitrosPorMinuto
-        {
-            get => _litrosPorMinuto;
-            private set
-            {
-                if (_litrosPorMinuto == value) return;
-                _litrosPorMinuto = value;
-                OnPropertyChanged();
-            }
-        }
+        public float LitrosPorMinuto { get; private set; }
 
         /// <summary>
         /// Dose the last flow reading gives at the last speed over the open sections, in L/ha.
         /// </summary>
-        public float DosagemAplicada
-        {
-            get => _dosagemAplicada;
-            private set
-            {
-                if (_dosagemAplicada == value) return;
-                _dosagemAplicada = value;
-                OnPropertyChanged();
-            }
-        }
+        public float DosagemAplicada { get; private set; }
 
         /// <summary>
         /// Width of the sections open, in metres.
@@ -538,8 +211,30 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
             LpmSetPointMin = lpmSetPointMin;
         }
 
-        protected virtual void OnPropertyChanged([CallerMemberName] string? propertyName = null)
-            => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        // The On…Changed methods below are called by the setters Fody weaves.
+        private void OnDoseTeoricaChanged() => CalcularLitrosPorMinutoTeorico();
+
+        private void OnRetornoCalibradoChanged() => CalcularLitrosPorMinutoTeorico();
+
+        private void OnVazaoMaximaChanged() => CalcularLitrosPorMinutoTeorico();
+
+        private void OnVazaoMinimaChanged() => CalcularLitrosPorMinutoTeorico();
+
+        private void OnLarguraChanged() => CalcularLitrosPorMinutoTeorico();
+
+        private void OnStatusChanged() => ComandoAlterarStatusValvulaGeral?.Execute(this);
+
+        /// <summary>
+        /// Stops following the sections left and follows the new ones, then recomputes the flow.
+        /// </summary>
+        private void OnSecoesChanged(object? anteriores, object? novas)
+        {
+            foreach (SimulacaoStatusSecao secao in anteriores as IEnumerable<SimulacaoStatusSecao> ?? [])
+                secao.PropertyChanged -= SecaoAlterada;
+            foreach (SimulacaoStatusSecao secao in novas as IEnumerable<SimulacaoStatusSecao> ?? [])
+                secao.PropertyChanged += SecaoAlterada;
+            CalcularLitrosPorMinutoTeorico();
+        }
 
         /// <summary>
         /// A section opening or closing changes the open width, so the theoretical flow follows it.

@@ -1,8 +1,7 @@
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using System.Windows.Input;
+using PropertyChanged;
 using Solribex.Maquina.Cadastro.ModeloAplicacao.DominioControlador.Controladores;
 using Solribex.Maquina.Mensagens.ModuloEmbarcado.Componentes.Dados;
 using Solribex.Mathematics.Model.Dimensions.Length;
@@ -15,148 +14,53 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
     /// ComandoAbrirFecharValvula runs with this section, so the screen drives its valve. Disposing
     /// stops following.
     /// </summary>
+    /// <remarks>
+    /// Notification is woven by PropertyChanged.Fody: a setter returns when the value is equal,
+    /// otherwise assigns, runs the property's On…Changed method if there is one, then raises
+    /// PropertyChanged.
+    /// </remarks>
+    [SuppressPropertyChangedWarnings]
     public class SimulacaoStatusSecao : INotifyPropertyChanged, IDisposable
     {
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private IdentidadeComponente? _identidadeValvula;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int _numeroProduto;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int _numeroSecao;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private Metre _largura;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private StatusSecaoControlador? _secaoControlador;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private ICommand? _comandoAbrirFecharValvula;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private bool _status;
-
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private bool _semComunicacao;
-
         public event PropertyChangedEventHandler? PropertyChanged;
 
         /// <summary>
         /// The section valve of this product; null when the section has none for it.
         /// </summary>
-        public IdentidadeComponente? IdentidadeValvula
-        {
-            get => _identidadeValvula;
-            set
-            {
-                if (_identidadeValvula == value) return;
-                _identidadeValvula = value;
-                OnPropertyChanged();
-            }
-        }
+        public IdentidadeComponente? IdentidadeValvula { get; set; }
 
         /// <summary>
         /// Product 1 to 3.
         /// </summary>
-        public int NumeroProduto
-        {
-            get => _numeroProduto;
-            set
-            {
-                if (_numeroProduto == value) return;
-                _numeroProduto = value;
-                OnPropertyChanged();
-            }
-        }
+        public int NumeroProduto { get; set; }
 
         /// <summary>
         /// Section number as shown, counted from 1.
         /// </summary>
-        public int NumeroSecao
-        {
-            get => _numeroSecao;
-            set
-            {
-                if (_numeroSecao == value) return;
-                _numeroSecao = value;
-                OnPropertyChanged();
-            }
-        }
+        public int NumeroSecao { get; set; }
 
-        public Metre Largura
-        {
-            get => _largura;
-            set
-            {
-                if (_largura == value) return;
-                _largura = value;
-                OnPropertyChanged();
-            }
-        }
+        public Metre Largura { get; set; }
 
         /// <summary>
         /// The screen's section this one follows. Setting it takes its status at once, without
         /// running the valve command.
         /// </summary>
-        public StatusSecaoControlador? SecaoControlador
-        {
-            get => _secaoControlador;
-            set
-            {
-                if (ReferenceEquals(_secaoControlador, value)) return;
-                if (_secaoControlador is not null)
-                    _secaoControlador.PropertyChanged -= SecaoControlador_PropertyChanged;
-                _secaoControlador = value;
-                if (_secaoControlador is not null)
-                    _secaoControlador.PropertyChanged += SecaoControlador_PropertyChanged;
-                Status = _secaoControlador?.Status ?? false;
-                OnPropertyChanged();
-            }
-        }
+        public StatusSecaoControlador? SecaoControlador { get; set; }
 
         /// <summary>
         /// Runs with this section as its parameter each time the section's status changes.
         /// </summary>
-        public ICommand? ComandoAbrirFecharValvula
-        {
-            get => _comandoAbrirFecharValvula;
-            set
-            {
-                if (Equals(_comandoAbrirFecharValvula, value)) return;
-                _comandoAbrirFecharValvula = value;
-                OnPropertyChanged();
-            }
-        }
+        public ICommand? ComandoAbrirFecharValvula { get; set; }
 
         /// <summary>
         /// Open (true) or closed, as the followed section last was.
         /// </summary>
-        public bool Status
-        {
-            get => _status;
-            private set
-            {
-                if (_status == value) return;
-                _status = value;
-                OnPropertyChanged();
-            }
-        }
+        public bool Status { get; private set; }
 
         /// <summary>
         /// Set by the screen when a command to this section's valve failed.
         /// </summary>
-        public bool SemComunicacao
-        {
-            get => _semComunicacao;
-            set
-            {
-                if (_semComunicacao == value) return;
-                _semComunicacao = value;
-                OnPropertyChanged();
-            }
-        }
+        public bool SemComunicacao { get; set; }
 
         public void Dispose()
         {
@@ -164,14 +68,24 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
             GC.SuppressFinalize(this);
         }
 
-        protected virtual void OnPropertyChanged([CallerMemberName] string? propertyName = null)
-            => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        /// <summary>
+        /// Called by the setter Fody weaves: stops following the section left, follows the new one
+        /// and takes its status (false with none), before SecaoControlador is notified.
+        /// </summary>
+        private void OnSecaoControladorChanged(object? anterior, object? novo)
+        {
+            if (anterior is StatusSecaoControlador secaoAnterior)
+                secaoAnterior.PropertyChanged -= SecaoControlador_PropertyChanged;
+            if (novo is StatusSecaoControlador secaoNova)
+                secaoNova.PropertyChanged += SecaoControlador_PropertyChanged;
+            Status = SecaoControlador?.Status ?? false;
+        }
 
         private void SecaoControlador_PropertyChanged(object? sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName != nameof(StatusSecaoControlador.Status) || _secaoControlador is null) return;
+            if (e.PropertyName != nameof(StatusSecaoControlador.Status) || SecaoControlador is null) return;
 
-            Status = _secaoControlador.Status;
+            Status = SecaoControlador.Status;
             ComandoAbrirFecharValvula?.Execute(this);
         }
     }

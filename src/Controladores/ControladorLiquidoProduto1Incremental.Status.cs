@@ -19,10 +19,7 @@ public partial class ControladorLiquidoProduto1Incremental
 
         float litrosPorMinuto = notification.StatusControladorFluxoIncremental.LitrosPorMinuto;
         DispositivoControlando dispositivo = (DispositivoControlando)DispositivoControlando;
-        double larguraAberta = 0;
-        for (int i = 0; i < dispositivo.Secoes.Count; i++)
-            if (StatusControladorEditavel.Secoes[i].Status)
-                larguraAberta += dispositivo.Secoes[i].Largura.Value;
+        double larguraAberta = LarguraSecoess.Value;
 
         for (int i = 0; i < dispositivo.Secoes.Count; i++)
         {

@@ -37,7 +37,7 @@ var container = new Container(new LiquidoControladorModeloApresentacaoContainerR
     ImmutableContainerBuilder.CreateInstance(new NavigationController())]));
 
 using var micro = new MicrocontroladorSimulado(bus, controladoresFluxoIncremental: 3, controladoresFluxo: 3, saidasPonteH: 16,
-    periodoStatus: Timeout.InfiniteTimeSpan, relogio: relogio);
+    relogio: relogio);
 using var controlador = container.Resolve<FabricaControladorLiquido>().Criar(tipo);
 controlador.DispositivoControlando = new DispositivoControlandoComponente(new Metre(6), new Metre(6), new Metre(6));
 

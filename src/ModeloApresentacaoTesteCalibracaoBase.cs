@@ -291,6 +291,8 @@ public abstract partial class ModeloApresentacaoTesteCalibracaoBase : ModeloApre
     private bool adicionarColetaHabilitar;
     public bool AdicionarColetaHabilitar { get => adicionarColetaHabilitar; set { if (adicionarColetaHabilitar == value) return; adicionarColetaHabilitar = value; OnPropertyChanged(nameof(AdicionarColetaHabilitar)); } }
 
+    private bool dadosEspecificosCarregados;
+
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private int indiceProduto;
     public int IndiceProduto { get => indiceProduto; set { if (indiceProduto == value) return; indiceProduto = value; OnPropertyChanged(nameof(IndiceProduto)); } }
@@ -442,6 +444,7 @@ public abstract partial class ModeloApresentacaoTesteCalibracaoBase : ModeloApre
         this.CarregarProdutos(tipoControlador);
 
         await this.ObterDadosEspecificos();
+        this.dadosEspecificosCarregados = true;
     }
 
 
@@ -975,6 +978,11 @@ public abstract partial class ModeloApresentacaoTesteCalibracaoBase : ModeloApre
     private void OnProdutoSelecionadoChanged()
     {
         ObterDadosCalibracaoBase();
+
+        // The start loads the first product's stored settings itself; a product chosen afterwards
+        // loads its own, so its pulses and settings are not another product's.
+        if (this.dadosEspecificosCarregados)
+            this.ObterDadosEspecificos().Forget();
     }
 
     /// <summary>

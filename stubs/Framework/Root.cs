@@ -1,5 +1,5 @@
 // Stand-in for the maker's framework (root namespace Solribex), which is not available: Void (the
-// "no value" type argument; declared here, not in System, see PLAN.md), DisposableContainer (a bag
+// "no value" type argument; declared in this namespace, not in System), DisposableContainer (a bag
 // of disposables disposed together) and the small null checks.
 using System.Collections;
 

@@ -1,6 +1,6 @@
 // Stand-in for the maker's map module (Solribex.Mapa.Mensagens), which is not available: the
 // identities, primitives and layer messages a controller model uses, and an in-memory map on the
-// Bus that keeps each layer (its map, sensor and legend) so a caller can read them back.
+// Bus that keeps the layers it creates, so a legend change for an unknown layer is refused.
 using System.Collections.Concurrent;
 using System.Runtime.CompilerServices;
 using Solribex.Framework.Aplicacao.Messaging;
@@ -32,16 +32,13 @@ namespace Solribex.Mapa.Mensagens.Primitivas.Dados
 namespace Solribex.Mapa.Mensagens.LayersImutaveis
 {
     /// <summary>A layer of a map that paints one sensor; Resumida is the summarised (coarser) variant.</summary>
-    public sealed record LayerImutavel(IdentidadeLayer Identidade, IdentidadeMapa Mapa, IdentidadeSensor Sensor, bool Resumida, Legenda Legenda);
+    public sealed record LayerImutavel(IdentidadeLayer Identidade, IdentidadeMapa Mapa, IdentidadeSensor Sensor, bool Resumida);
 
     /// <summary>Creates a layer for the sensor on the map; replies with its identity.</summary>
     public sealed record CriarLayerImutavel(IdentidadeMapa Mapa, IdentidadeSensor Sensor, bool Resumida) : IRequest<IdentidadeLayer>;
 
     /// <summary>Replaces the legend of a layer; false when the layer does not exist.</summary>
     public sealed record AlterarLegendaImutavel(IdentidadeLayer Layer, Legenda Legenda) : IRequest<bool>;
-
-    /// <summary>Reads a layer; null when it does not exist.</summary>
-    public sealed record ObterLayerImutavel(IdentidadeLayer Layer) : IRequest<LayerImutavel>;
 }
 
 namespace Solribex.Mapa.Mensagens
@@ -56,18 +53,11 @@ namespace Solribex.Mapa.Mensagens
         {
             bus.RegisterRequestHandler<CriarLayerImutavel, IdentidadeLayer>(r =>
             {
-                var layer = new LayerImutavel(new IdentidadeLayer(Guid.NewGuid()), r.Mapa, r.Sensor, r.Resumida, null);
+                var layer = new LayerImutavel(new IdentidadeLayer(Guid.NewGuid()), r.Mapa, r.Sensor, r.Resumida);
                 layers[layer.Identidade] = layer;
                 return layer.Identidade;
             });
-            bus.RegisterRequestHandler<AlterarLegendaImutavel, bool>(r =>
-            {
-                if (r.Layer is null || !layers.TryGetValue(r.Layer, out var layer)) return false;
-                layers[r.Layer] = layer with { Legenda = r.Legenda };
-                return true;
-            });
-            bus.RegisterRequestHandler<ObterLayerImutavel, LayerImutavel>(r =>
-                r.Layer is not null && layers.TryGetValue(r.Layer, out var layer) ? layer : null);
+            bus.RegisterRequestHandler<AlterarLegendaImutavel, bool>(r => r.Layer is not null && layers.ContainsKey(r.Layer));
         }
 
         public static void Garantir(Bus bus)

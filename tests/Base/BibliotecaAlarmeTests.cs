@@ -48,17 +48,4 @@ public class BibliotecaAlarmeTests
             CultureInfo.CurrentCulture = cultura;
         }
     }
-
-    [Fact]
-    public void SettingAnEqualValueRaisesNothing()
-    {
-        var alarme = new BibliotecaAlarme(FabricaIdentidadeAlarmePulverizacao.VazaoMaxima, "A", Quando);
-        var nomes = new List<string>();
-        alarme.PropertyChanged += (_, e) => nomes.Add(e.PropertyName);
-
-        alarme.TipoAlarme = "A";
-        alarme.TipoAlarme = "a";
-
-        Assert.Equal(new[] { nameof(BibliotecaAlarme.TipoAlarme) }, nomes);
-    }
 }

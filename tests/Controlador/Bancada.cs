@@ -79,7 +79,7 @@ internal sealed class Bancada : IDisposable
     }
 
     public static MicrocontroladorSimulado NovoMicro(Bus bus, Relogio relogio, int fluxosIncrementais = 1, int fluxos = 0, int pontesH = 7, int transistores = 0)
-        => new(bus, fluxosIncrementais, fluxos, pontesH, transistores, periodoStatus: Timeout.InfiniteTimeSpan, relogio: relogio);
+        => new(bus, fluxosIncrementais, fluxos, pontesH, transistores, relogio: relogio);
 
     /// <summary>Product 1 incremental on a boom of the given section widths (three of 6 m by default).</summary>
     public static async Task<Bancada> Criar(float[] larguras = null, int pontesH = 7, bool configurar = true, bool iniciar = true)

@@ -170,6 +170,46 @@ public class TesteCalibracaoIncrementalTests
     }
 
     [Fact]
+    public async Task AProductChosenAfterTheStartCalibratesOnItsOwnStoredSettings()
+    {
+        using var b = await Calibracao.Preparar(IdentidadeTipoControladorPulverizacao.LiquidoProduto2Incremental);
+        b.Controlador.TrocarComando(100f, 100f);
+        b.Controlador.ParametrosEditaveis.QuantidadeDeBicosP2 = 30;
+        Assert.True(await b.Controlador.SalvarConfiguracao());
+        var d = b.Controlador.DispositivoControlando;
+        async Task<ConfiguracaoControladorFluxoIncremental> Teorico(ComponenteTeorico c)
+            => (await b.Bus.Send(new ObterControladorFluxoIncrementalTeorico(d.Identidade.IdentidadeDispositivo, c.Identidade))).GetValue().Configuracao;
+        var produto1 = await Teorico(d.ComponenteTeorico1);
+        produto1.FlowmeterK = 80f;
+        await b.Bus.Send(new ConfigurarControladorFluxoIncrementalTeorico(d.Identidade.IdentidadeDispositivo, d.ComponenteTeorico1.Identidade, produto1));
+        var produto2 = await Teorico(d.ComponenteTeorico3);
+        produto2.DutyMax = 90f;
+        await b.Bus.Send(new ConfigurarControladorFluxoIncrementalTeorico(d.Identidade.IdentidadeDispositivo, d.ComponenteTeorico3.Identidade, produto2));
+
+        using var tela = await Calibracao.Abrir<ModeloApresentacaoTesteCalibracaoIncremental>(b);
+        Assert.Equal(80f, tela.PulsosAtuais);
+        tela.ProdutoSelecionado = tela.Produtos[1];
+        Assert.Equal(100f, tela.PulsosAtuais);
+
+        tela.TempoTeste = 30;
+        await Calibracao.Executar(tela.ComandoIniciarTeste);
+        await Calibracao.AguardarPrompt(b, tela);
+        await Calibracao.Executar(tela.ComandoIniciarColeta);
+        await b.Micro.PublicarStatus();
+        // 400 mL in 30 s is 0.8 L/min a nozzle, 24 L/min from the 30 nozzles against the flowmeter's 30.
+        await Calibracao.Coletar(tela, 400);
+        await Calibracao.Executar(tela.ComandoPararTeste);
+        await Calibracao.Executar(tela.ComandoSalvar);
+
+        var salvo = await Teorico(d.ComponenteTeorico3);
+        Assert.Equal((125f, 90f), (salvo.FlowmeterK, salvo.DutyMax));
+        var real = (await b.Bus.Send(new ObterControladorFluxoIncremental(d.Identidade.IdentidadeDispositivo, d.ComponenteTeorico3.IdentidadeComponente))).GetValue();
+        Assert.Equal(125f, real.Configuracao.FlowmeterK, 2);
+        var intocado = await Teorico(d.ComponenteTeorico1);
+        Assert.Equal((80f, 100f), (intocado.FlowmeterK, intocado.DutyMax));
+    }
+
+    [Fact]
     public async Task StartNeedsDoseAndSpeedAndAStopBeforeCollectingShutsTheFlowAndValves()
     {
         using var b = await Calibracao.Preparar(IdentidadeTipoControladorPulverizacao.LiquidoProduto1Incremental, dose: 0, velocidade: null);

@@ -11,7 +11,7 @@ namespace Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPu
 {
     /// <summary>
     /// The liquid controller types. The screens name them in different words, so each type has
-    /// several names with one value (see PLAN.md); 8 to 11 have no controller.
+    /// several names with one value; 8 to 11 have no controller.
     /// </summary>
     public enum IdentidadeTipoControladorPulverizacao
     {

@@ -238,7 +238,7 @@ namespace Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloFrequencia.Cont
 
     /// <summary>
     /// Reads a controller. IncluirConfiguracao (true unless asked otherwise) asks for its settings,
-    /// which the reply leaves null otherwise; IncluirTabela asks for its calibration table too.
+    /// which the reply leaves null otherwise. There is no calibration table, so incluirTabela is not kept.
     /// </summary>
     public sealed record ObterControladorFluxoIncremental(IdentidadeDispositivo Dispositivo, IdentidadeComponente IdentidadeComponente) : IRequest<Result<ControladorFluxoIncremental, AvisosControladorFluxoIncremental>>
     {
@@ -246,12 +246,9 @@ namespace Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloFrequencia.Cont
             : this(dispositivo, identidadeComponente)
         {
             IncluirConfiguracao = incluirConfiguracao;
-            IncluirTabela = incluirTabela;
         }
 
         public bool IncluirConfiguracao { get; init; } = true;
-
-        public bool IncluirTabela { get; init; }
     }
 
     public sealed record AlterarComandoControladorFluxoIncremental(IdentidadeDispositivo Dispositivo, IdentidadeComponente IdentidadeComponente, ComandoControladorFluxoIncremental Comando) : IRequest<AvisosControladorFluxoIncremental>;
@@ -382,20 +379,17 @@ namespace Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloFrequencia.Cont
     public sealed record ObterTodosControladoresFluxo(IdentidadeDispositivo Solicitante, IdentidadeMicrocontrolador Microcontrolador) : IRequest<Result<ControladorFluxo[], AvisosControladorFluxo>>;
 
     /// <summary>
-    /// Reads a controller with its settings. IncluirTabela asks for its calibration table too;
-    /// IncluirConfiguracao (true unless asked otherwise) asks for the settings, which the reply
-    /// leaves null otherwise.
+    /// Reads a controller with its settings. IncluirConfiguracao (true unless asked otherwise) asks
+    /// for the settings, which the reply leaves null otherwise. There is no calibration table, so
+    /// incluirTabela is not kept.
     /// </summary>
     public sealed record ObterControladorFluxo(IdentidadeDispositivo Dispositivo, IdentidadeComponente IdentidadeComponente) : IRequest<Result<ControladorFluxo, AvisosControladorFluxo>>
     {
         public ObterControladorFluxo(IdentidadeDispositivo dispositivo, IdentidadeComponente identidadeComponente, bool incluirTabela, bool incluirConfiguracao = true)
             : this(dispositivo, identidadeComponente)
         {
-            IncluirTabela = incluirTabela;
             IncluirConfiguracao = incluirConfiguracao;
         }
-
-        public bool IncluirTabela { get; init; }
 
         public bool IncluirConfiguracao { get; init; } = true;
     }

@@ -10,10 +10,9 @@
 // filtered, as the mean of its last three readings. A reading asked without the settings
 // (IncluirConfiguracao false) comes without them; there is no calibration table to include.
 //
-// Status is published after a command that changes a controller's flow, and every period for every
-// flow controller (the controller model answers each status with its next command, so the readings
-// must keep coming while it runs). PublicarStatus() publishes at once: with
-// periodoStatus = Timeout.InfiniteTimeSpan there is no timer and the owner drives it by hand.
+// Status is published after a command that changes a controller's flow, and for every flow
+// controller when the owner calls PublicarStatus() (the controller model answers each status with
+// its next command, so the owner keeps the readings coming while it runs).
 // A Bus takes one request handler per type, so there is one simulated microcontroller per Bus.
 using Solribex.Framework.Aplicacao.Messaging;
 using Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloBasico.SaidasPonteH;
@@ -55,9 +54,7 @@ public sealed class MicrocontroladorSimulado : IDisposable
     private readonly TimeProvider relogio;
     private readonly object trava = new();
     private readonly DisposableContainer registros = new();
-    private readonly ITimer timer;
     private int proximoComponente = 1;
-    private int publicando;
 
     private readonly Dictionary<IdentidadeComponente, ConfiguracaoSensorPosicao> sensoresPosicao = new();
     private readonly Dictionary<IdentidadeComponente, Fluxo<ComandoControladorFluxoIncremental, ConfiguracaoControladorFluxoIncremental>> fluxosIncrementais = new();
@@ -70,10 +67,9 @@ public sealed class MicrocontroladorSimulado : IDisposable
     private readonly Dictionary<IdentidadeComponenteTeorico, ConfiguracaoSaidaPonteH> teoricosPonteH = new();
     private readonly Dictionary<IdentidadeComponenteTeorico, ConfiguracaoSaidaTransistor> teoricosTransistor = new();
 
-    /// <param name="periodoStatus">Period of the status publication (1 s when null; Timeout.InfiniteTimeSpan for none).</param>
-    /// <param name="relogio">Clock of the readings and of the timer (the system clock when null).</param>
+    /// <param name="relogio">Clock of the readings (the system clock when null).</param>
     public MicrocontroladorSimulado(Bus bus, int controladoresFluxoIncremental = 1, int controladoresFluxo = 0, int saidasPonteH = 0,
-        int saidasTransistor = 0, int sensoresPosicao = 1, TimeSpan? periodoStatus = null, TimeProvider relogio = null)
+        int saidasTransistor = 0, int sensoresPosicao = 1, TimeProvider relogio = null)
     {
         ArgumentNullException.ThrowIfNull(bus);
         this.bus = bus;
@@ -105,15 +101,11 @@ public sealed class MicrocontroladorSimulado : IDisposable
         RegistrarFluxosIncrementais();
         RegistrarFluxosPosicionais();
         RegistrarTeoricos();
-
-        TimeSpan periodo = periodoStatus ?? TimeSpan.FromSeconds(1);
-        if (periodo > TimeSpan.Zero && periodo != Timeout.InfiniteTimeSpan)
-            timer = this.relogio.CreateTimer(_ => Tick(), null, periodo, periodo);
     }
 
     public IdentidadeMicrocontrolador Identidade { get; } = new(1);
 
-    /// <summary>Publishes the status of every flow controller now (what the timer does each period).</summary>
+    /// <summary>Publishes the status of every flow controller now.</summary>
     public async Task PublicarStatus()
     {
         List<StatusControladorFluxoIncrementalAlterado> incrementais;
@@ -130,16 +122,6 @@ public sealed class MicrocontroladorSimulado : IDisposable
             await bus.Publish(status).ConfigureAwait(false);
     }
 
-    /// <summary>Plugs in a new incremental flow controller and announces it.</summary>
-    public async Task<IdentidadeComponente> ConectarControladorFluxoIncremental()
-    {
-        IdentidadeComponente id;
-        lock (trava)
-            id = NovoFluxoIncremental();
-        await bus.Publish(new ControladorFluxoIncrementalCadastrado(id)).ConfigureAwait(false);
-        return id;
-    }
-
     /// <summary>Unplugs an incremental flow controller and announces it; false when there is no such controller.</summary>
     public async Task<bool> DesconectarControladorFluxoIncremental(IdentidadeComponente identidade)
     {
@@ -153,7 +135,6 @@ public sealed class MicrocontroladorSimulado : IDisposable
 
     public void Dispose()
     {
-        timer?.Dispose();
         registros.Dispose();
     }
 
@@ -165,23 +146,6 @@ public sealed class MicrocontroladorSimulado : IDisposable
         fluxosIncrementais[id] = new(id, new ComandoControladorFluxoIncremental(),
             new ConfiguracaoControladorFluxoIncremental(100, 1) { DutyMax = 100, FlowmeterK = PulsosPorLitroFabrica }, relogio.GetUtcNow());
         return id;
-    }
-
-    private async void Tick()
-    {
-        if (Interlocked.Exchange(ref publicando, 1) == 1) return;
-        try
-        {
-            await PublicarStatus().ConfigureAwait(false);
-        }
-        catch (Exception)
-        {
-            // A failing subscriber must not stop the electronics; the next period publishes again.
-        }
-        finally
-        {
-            Volatile.Write(ref publicando, 0);
-        }
     }
 
     private void Registrar<TRequest, TReply>(Func<TRequest, TReply> handler) where TRequest : IRequest<TReply>

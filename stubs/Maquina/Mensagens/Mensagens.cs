@@ -111,8 +111,8 @@ namespace Solribex.Maquina.Mensagens.ModuloControlador.PontosComando.Dados
 namespace Solribex.Maquina.Mensagens.ModuloControlador.Sensores.Dados
 {
     /// <summary>
-    /// The target of a sensor (Meta, also read as Media), the deviation accepted around it before it
-    /// alarms (Desvio), and the lowest and highest values of its scale, all in the sensor's unit.
+    /// The target of a sensor (Meta, also read as Media) and the deviation accepted around it before
+    /// it alarms (Desvio), in the sensor's unit; the scale's lowest and highest values are not kept.
     /// </summary>
     public sealed class MetaSensor
     {
@@ -122,9 +122,7 @@ namespace Solribex.Maquina.Mensagens.ModuloControlador.Sensores.Dados
 
         public MetaSensor(float min, float media, float max, float alarm)
         {
-            Minimo = min;
             Meta = media;
-            Maximo = max;
             Desvio = alarm;
         }
 
@@ -133,10 +131,6 @@ namespace Solribex.Maquina.Mensagens.ModuloControlador.Sensores.Dados
         public float Media => Meta;
 
         public float Desvio { get; set; }
-
-        public float Minimo { get; set; }
-
-        public float Maximo { get; set; }
     }
 }
 

@@ -246,9 +246,9 @@ public partial class ControladorLiquidoProduto1Incremental : ModeloControladorPu
         using (AsyncAutoResetSignal signal = await semaphoreStatus.GetSignalAsync(cancellationToken).NoSync())
             if (!Configurado || controladorFluxoIncremental == null) return;
 
-        // Reinitialisation runs only when the identity differs from this product's flow
-        // controller.
-        if (notification.IdentidadeComponente != DispositivoControlando.ComponenteTeorico1.IdentidadeComponente)
+        // Reinitialisation runs only when this product's own flow controller left; it tells
+        // whether the electronics are still complete.
+        if (notification.IdentidadeComponente == DispositivoControlando.ComponenteTeorico1.IdentidadeComponente)
         {
             // Configurado is set on the synchronisation context, not on the thread the event
             // arrived on.

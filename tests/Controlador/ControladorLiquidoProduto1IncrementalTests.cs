@@ -4,8 +4,10 @@ using Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloBasico.SaidasPonteH
 using Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloBasico.SaidasPonteH.Dados;
 using Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloFrequencia.ControladoresFluxoIncremental;
 using Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloFrequencia.ControladoresFluxoIncremental.Dados;
+using Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloFrequencia.ControladoresFluxoIncremental.Eventos;
 using Solribex.Maquina.Mensagens;
 using Solribex.Maquina.Mensagens.ModuloEmbarcado.ComponentesTeorico.Dados;
+using Tipo = Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador.IdentidadeTipoControladorPulverizacao;
 
 namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Tests.Controlador;
 
@@ -250,5 +252,27 @@ public class ControladorLiquidoProduto1IncrementalTests
         await b.Passo(0);
 
         Assert.Contains(FabricaIdentidadeAlarmePulverizacao.ValvulaSemComunicacao, await b.AlarmesAbertos());
+    }
+    [Fact]
+    public async Task UnpluggingItsOwnFlowControllerRaisesTheAlarmAndASpareOneAnnouncedTakesOver()
+    {
+        using var b = await Bancada.Criar(Tipo.LiquidoProduto1Incremental, [6f, 6f]);
+        var c = b.Controlador;
+        var slot = c.DispositivoControlando.ComponenteTeorico1;
+        b.Pulverizar(100);
+        Assert.True(await b.Micro.DesconectarControladorFluxoIncremental(slot.IdentidadeComponente));
+        await b.Passo(10);
+        Assert.False(c.Configurado);
+        Assert.Contains(FabricaIdentidadeAlarmePulverizacao.ValvulaSemComunicacao, await b.AlarmesAbertos());
+
+        var todos = (await b.Bus.Send(new ObterTodosControladoresFluxoIncremental(c.DispositivoControlando.Identidade.IdentidadeDispositivo, b.Micro.Identidade))).GetValue();
+        slot.IdentidadeComponente = todos[0].Identidade;
+        await b.Bus.Publish(new ControladorFluxoIncrementalCadastrado(slot.IdentidadeComponente));
+        await b.Passos(2, 10);
+
+        Assert.True(c.Configurado);
+        Assert.DoesNotContain(FabricaIdentidadeAlarmePulverizacao.ValvulaSemComunicacao, await b.AlarmesAbertos());
+        // 100 L/ha at 10 km/h over 12 m: 20 L/min on the spare one.
+        Assert.Equal(20f, (await ComandoFluxo(b)).LitrosPorMinuto, 3);
     }
 }

@@ -189,19 +189,19 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
 
         private string CarregarCulture(TraducoesNome traducoesNome)
         {
-            // Exact, case-sensitive match on the culture name. Any culture not listed falls back
+            // Exact, case-sensitive match on the UI culture name. Any culture not listed falls back
             // to Portuguese.
-            if (CultureInfo.CurrentCulture.Name == "pt-br")
+            if (CultureInfo.CurrentUICulture.Name == "pt-br")
             {
                 return traducoesNome.NomePortugues;
             }
             else
-            if (CultureInfo.CurrentCulture.Name == "es-AR")
+            if (CultureInfo.CurrentUICulture.Name == "es-AR")
             {
                 return traducoesNome.NomeEspanhol;
             }
             else
-            if (CultureInfo.CurrentCulture.Name == "en-US")
+            if (CultureInfo.CurrentUICulture.Name == "en-US")
             {
                 return traducoesNome.NomeIngles;
             }

@@ -256,9 +256,9 @@ public abstract class ModeloControladorPulverizacao : ModeloControladorGenerico<
             SensoresSecaoEditavel[i].ErroDaDoseP3 = SensoresEditavel.DoseTeoricaP3.Valor != 0
                 ? ((SensoresSecaoEditavel[i].DoseRealP3 - SensoresSecaoEditavel[i].DoseTeoricaP3) / SensoresSecaoEditavel[i].DoseTeoricaP3) * 100
                 : 0f;
-            SensoresSecaoEditavel[i].PressaoBarP1 = Sensores.Velocidade.Value;
-            SensoresSecaoEditavel[i].PressaoBarP2 = SensoresFiltrado.Velocidade.Value;
-            SensoresSecaoEditavel[i].PressaoBarP3 = SensoresTela.Velocidade.Value;
+            SensoresSecaoEditavel[i].PressaoBarP1 = Sensores.PressaoBarP1.Value;
+            SensoresSecaoEditavel[i].PressaoBarP2 = Sensores.PressaoBarP2.Value;
+            SensoresSecaoEditavel[i].PressaoBarP3 = Sensores.PressaoBarP3.Value;
             // Speed is averaged over every section, open or not. The product figures below only
             // count sections that are open while the controller is on.
             SensoresMediaSecoes.Velocidade.Atualizar(SensoresSecaoEditavel[i].Velocidade.Value);
@@ -314,259 +314,264 @@ public abstract class ModeloControladorPulverizacao : ModeloControladorGenerico<
         // This is a re-entrancy guard. The method awaits bus calls, so a tick that arrives while
         // the previous check is still running is dropped instead of registering the same alarm
         // twice.
-        if (Atualizando)
+        if (Interlocked.CompareExchange(ref atualizando, 1, 0) == 1)
             return;
 
-        Atualizando = true;
-
-        // Durations must be refreshed before the checks below, because the pending (…Temp) alarms
-        // are promoted only once their Duracao exceeds AlarmTimer.
-        AtualizarDuracaoAlarme();
-        // GPS loss is registered immediately, without the AlarmTimer debounce used for flow and
-        // dose.
-        if (StatusControladorEditavel.SensorPosicao.Qualidade == EnumTipoQualidadeSensorPosicao.Invalido)
+        try
         {
-            if (alarmePerdaSinalGps == null)
-                alarmePerdaSinalGps = await CadastarAlarmeResumidoComErro(FabricaIdentidadeAlarmePulverizacao.PerdaSinalGps).NoSync();
-        }
-        else if (alarmePerdaSinalGps != null)
-        {
-            // The field is nulled before the await, so that if anything looks at it while the
-            // removal is in flight, it already sees no active alarm.
-            var temp = alarmePerdaSinalGps;
-            alarmePerdaSinalGps = null;
-            await DescadastarAlarmeResumidoComErroBanco(temp).NoSync();
-        }
-
-
-        // Raised whenever the editable status and the live status report a different GPS quality,
-        // and cleared once they match again.
-        if (!(StatusControladorEditavel.SensorPosicao.Qualidade ==
-              StatusControlador.SensorPosicao.Qualidade))
-        {
-            if (alarmeMudaSolucaoGps == null)
-                alarmeMudaSolucaoGps = await CadastarAlarmeResumidoComErro(FabricaIdentidadeAlarmePulverizacao.MudaSolucaoGps).NoSync();
-        }
-
-        else if (alarmeMudaSolucaoGps != null)
-        {
-            var temp = alarmeMudaSolucaoGps;
-            alarmeMudaSolucaoGps = null;
-            await DescadastarAlarmeResumidoComErroBanco(temp).NoSync();
-        }
-
-        // A tank with no known level (null) never triggers this. For example, with 20% of a 600 L
-        // tank, the threshold is 120, so a level of 100 raises the alarm.
-        if ((Indicadores.NivelTanqueP1 < (Parametros.PorcentagemNivelTanqueP1 * Parametros.TanqueP1) / 100f)
-            && (Indicadores.NivelTanqueP1 != null)
-            ||
-            (Indicadores.NivelTanqueP2 < (Parametros.PorcentagemNivelTanqueP2 * Parametros.TanqueP2) / 100f)
-            && (Indicadores.NivelTanqueP2 != null)
-            ||
-            (Indicadores.NivelTanqueP3 < (Parametros.PorcentagemNivelTanqueP3 * Parametros.TanqueP3) / 100f)
-            && (Indicadores.NivelTanqueP3 != null))
-        {
-            if (alarmeCapacidadeDoTanque == null)
-                alarmeCapacidadeDoTanque = await CadastarAlarmeResumidoComErro(FabricaIdentidadeAlarmePulverizacao.CapacidadeDoTanque).NoSync();
-        }
-        else if (alarmeCapacidadeDoTanque != null)
-        {
-            var temp = alarmeCapacidadeDoTanque;
-            alarmeCapacidadeDoTanque = null;
-            await DescadastarAlarmeResumidoComErroBanco(temp).NoSync();
-        }
-        var lpmMaximo = false;
-        var lpmMimino = false;
-        var percente = 1f;
-        // Flow limits are configured for the full boom. Without a calibrated return, they are
-        // scaled to the width of the sections currently open (LarguraSecoess / Largura).
-        if (!(Parametros.RetornoCalibradoP1 ?? false))
-            percente = (float)(LarguraSecoess.Value / Largura.Value);
-
-        // A maximum of 0 disables the over-flow check for that product.
-        if (SensoresEditavel.VazaoLpmP1.Valor > percente * ParametrosEditaveis.VazaoMaximoP1 && ParametrosEditaveis.VazaoMaximoP1 > 0
-            ||
-            SensoresEditavel.VazaoLpmP2.Valor > percente * ParametrosEditaveis.VazaoMaximoP2 && ParametrosEditaveis.VazaoMaximoP2 > 0
-            ||
-            SensoresEditavel.VazaoLpmP3.Valor > percente * ParametrosEditaveis.VazaoMaximoP3 && ParametrosEditaveis.VazaoMaximoP3 > 0)
-        {
-            lpmMaximo = true;
-        }
-
-        // The under-flow check only applies to products with a positive target dose, so unused
-        // products (target 0) never trigger it.
-        if (SensoresEditavel.VazaoLpmP1.Valor < percente * ParametrosEditaveis.VazaoMinimoP1 &&
-            SensoresEditavel.DoseTeoricaP1.Valor > 0
-            ||
-            SensoresEditavel.VazaoLpmP2.Valor < percente * ParametrosEditaveis.VazaoMinimoP2 &&
-            SensoresEditavel.DoseTeoricaP2.Valor > 0
-            ||
-            SensoresEditavel.VazaoLpmP3.Valor < percente * ParametrosEditaveis.VazaoMinimoP3 &&
-            SensoresEditavel.DoseTeoricaP3.Valor > 0)
-        {
-            lpmMimino = true;
-        }
-
-        // Debounce: the first tick with the condition only creates a pending alarm locally. It is
-        // registered on the bus only after the condition has held for more than AlarmTimer. Any
-        // tick without the condition discards the pending alarm and clears a registered one.
-        if (StatusControladorEditavel.Status && lpmMaximo)
-        {
-            if (alarmeLpmMaximoTemp != null)
+            // Durations must be refreshed before the checks below, because the pending (…Temp) alarms
+            // are promoted only once their Duracao exceeds AlarmTimer.
+            AtualizarDuracaoAlarme();
+            // GPS loss is registered immediately, without the AlarmTimer debounce used for flow and
+            // dose.
+            if (StatusControladorEditavel.SensorPosicao.Qualidade == EnumTipoQualidadeSensorPosicao.Invalido)
             {
-                if (alarmeVazaoMaxima == null && alarmeLpmMaximoTemp.Duracao > AlarmTimer)
-                    alarmeVazaoMaxima = await CadastarAlarmeResumido(alarmeLpmMaximoTemp).NoSync();
+                if (alarmePerdaSinalGps == null)
+                    alarmePerdaSinalGps = await CadastarAlarmeResumidoComErro(FabricaIdentidadeAlarmePulverizacao.PerdaSinalGps).NoSync();
             }
-            else
+            else if (alarmePerdaSinalGps != null)
             {
-                alarmeLpmMaximoTemp = CriarAlarmeResumido(FabricaIdentidadeAlarmePulverizacao.VazaoMaxima);
+                // The field is nulled before the await, so that if anything looks at it while the
+                // removal is in flight, it already sees no active alarm.
+                var temp = alarmePerdaSinalGps;
+                alarmePerdaSinalGps = null;
+                await DescadastarAlarmeResumidoComErroBanco(temp).NoSync();
+            }
+
+
+            // Raised whenever the editable status and the live status report a different GPS quality,
+            // and cleared once they match again.
+            if (!(StatusControladorEditavel.SensorPosicao.Qualidade ==
+                  StatusControlador.SensorPosicao.Qualidade))
+            {
+                if (alarmeMudaSolucaoGps == null)
+                    alarmeMudaSolucaoGps = await CadastarAlarmeResumidoComErro(FabricaIdentidadeAlarmePulverizacao.MudaSolucaoGps).NoSync();
+            }
+
+            else if (alarmeMudaSolucaoGps != null)
+            {
+                var temp = alarmeMudaSolucaoGps;
+                alarmeMudaSolucaoGps = null;
+                await DescadastarAlarmeResumidoComErroBanco(temp).NoSync();
+            }
+
+            // A tank with no known level (null) never triggers this. For example, with 20% of a 600 L
+            // tank, the threshold is 120, so a level of 100 raises the alarm.
+            if ((Indicadores.NivelTanqueP1 < (Parametros.PorcentagemNivelTanqueP1 * Parametros.TanqueP1) / 100f)
+                && (Indicadores.NivelTanqueP1 != null)
+                ||
+                (Indicadores.NivelTanqueP2 < (Parametros.PorcentagemNivelTanqueP2 * Parametros.TanqueP2) / 100f)
+                && (Indicadores.NivelTanqueP2 != null)
+                ||
+                (Indicadores.NivelTanqueP3 < (Parametros.PorcentagemNivelTanqueP3 * Parametros.TanqueP3) / 100f)
+                && (Indicadores.NivelTanqueP3 != null))
+            {
+                if (alarmeCapacidadeDoTanque == null)
+                    alarmeCapacidadeDoTanque = await CadastarAlarmeResumidoComErro(FabricaIdentidadeAlarmePulverizacao.CapacidadeDoTanque).NoSync();
+            }
+            else if (alarmeCapacidadeDoTanque != null)
+            {
+                var temp = alarmeCapacidadeDoTanque;
+                alarmeCapacidadeDoTanque = null;
+                await DescadastarAlarmeResumidoComErroBanco(temp).NoSync();
+            }
+            var lpmMaximo = false;
+            var lpmMimino = false;
+            var percente = 1f;
+            // Flow limits are configured for the full boom. Without a calibrated return, they are
+            // scaled to the width of the sections currently open (LarguraSecoess / Largura).
+            if (!(Parametros.RetornoCalibradoP1 ?? false))
+                percente = (float)(LarguraSecoess.Value / Largura.Value);
+
+            // A maximum of 0 disables the over-flow check for that product.
+            if (SensoresEditavel.VazaoLpmP1.Valor > percente * ParametrosEditaveis.VazaoMaximoP1 && ParametrosEditaveis.VazaoMaximoP1 > 0
+                ||
+                SensoresEditavel.VazaoLpmP2.Valor > percente * ParametrosEditaveis.VazaoMaximoP2 && ParametrosEditaveis.VazaoMaximoP2 > 0
+                ||
+                SensoresEditavel.VazaoLpmP3.Valor > percente * ParametrosEditaveis.VazaoMaximoP3 && ParametrosEditaveis.VazaoMaximoP3 > 0)
+            {
+                lpmMaximo = true;
+            }
+
+            // The under-flow check only applies to products with a positive target dose, so unused
+            // products (target 0) never trigger it.
+            if (SensoresEditavel.VazaoLpmP1.Valor < percente * ParametrosEditaveis.VazaoMinimoP1 &&
+                SensoresEditavel.DoseTeoricaP1.Valor > 0
+                ||
+                SensoresEditavel.VazaoLpmP2.Valor < percente * ParametrosEditaveis.VazaoMinimoP2 &&
+                SensoresEditavel.DoseTeoricaP2.Valor > 0
+                ||
+                SensoresEditavel.VazaoLpmP3.Valor < percente * ParametrosEditaveis.VazaoMinimoP3 &&
+                SensoresEditavel.DoseTeoricaP3.Valor > 0)
+            {
+                lpmMimino = true;
+            }
+
+            // Debounce: the first tick with the condition only creates a pending alarm locally. It is
+            // registered on the bus only after the condition has held for more than AlarmTimer. Any
+            // tick without the condition discards the pending alarm and clears a registered one.
+            if (StatusControladorEditavel.Status && lpmMaximo)
+            {
+                if (alarmeLpmMaximoTemp != null)
+                {
+                    if (alarmeVazaoMaxima == null && alarmeLpmMaximoTemp.Duracao > AlarmTimer)
+                        alarmeVazaoMaxima = await CadastarAlarmeResumido(alarmeLpmMaximoTemp).NoSync();
+                }
+                else
+                {
+                    alarmeLpmMaximoTemp = CriarAlarmeResumido(FabricaIdentidadeAlarmePulverizacao.VazaoMaxima);
                 
-            }
-        }
-        else
-        {
-            alarmeLpmMaximoTemp = null;
-            if (alarmeVazaoMaxima != null)
-            {
-                var temp = alarmeVazaoMaxima;
-                alarmeVazaoMaxima = null;
-                await DescadastarAlarmeResumido(temp).NoSync();
-            }
-        }
-
-        if (StatusControladorEditavel.Status && lpmMimino)
-        {
-            if (alarmeLpmMinimoTemp != null)
-            {
-                if (alarmeVazaoMinima == null && alarmeLpmMinimoTemp.Duracao > AlarmTimer)
-                    alarmeVazaoMinima = await CadastarAlarmeResumido(alarmeLpmMinimoTemp).NoSync();
+                }
             }
             else
             {
-                alarmeLpmMinimoTemp = CriarAlarmeResumido(FabricaIdentidadeAlarmePulverizacao.VazaoMinima);
+                alarmeLpmMaximoTemp = null;
+                if (alarmeVazaoMaxima != null)
+                {
+                    var temp = alarmeVazaoMaxima;
+                    alarmeVazaoMaxima = null;
+                    await DescadastarAlarmeResumido(temp).NoSync();
+                }
+            }
+
+            if (StatusControladorEditavel.Status && lpmMimino)
+            {
+                if (alarmeLpmMinimoTemp != null)
+                {
+                    if (alarmeVazaoMinima == null && alarmeLpmMinimoTemp.Duracao > AlarmTimer)
+                        alarmeVazaoMinima = await CadastarAlarmeResumido(alarmeLpmMinimoTemp).NoSync();
+                }
+                else
+                {
+                    alarmeLpmMinimoTemp = CriarAlarmeResumido(FabricaIdentidadeAlarmePulverizacao.VazaoMinima);
                 
-            }
-        }
-        else
-        {
-            alarmeLpmMinimoTemp = null;
-            if (alarmeVazaoMinima != null)
-            {
-                var temp = alarmeVazaoMinima;
-                alarmeVazaoMinima = null;
-                await DescadastarAlarmeResumido(temp).NoSync();
-            }
-        }
-
-        // Flow stopped is raised only while the minimum-flow alarm is already registered and a
-        // flow also falls below the scaled electronic minimum. It is cleared as soon as either no
-        // longer holds.
-        if (StatusControladorEditavel.Status && alarmeVazaoMinima != null
-                                             && ((SensoresEditavel.VazaoLpmP1.Valor < percente * LpmMinimoEletronicaP1) ||
-                                                 (SensoresEditavel.VazaoLpmP2.Valor < percente * LpmMinimoEletronicaP2) ||
-                                                 (SensoresEditavel.VazaoLpmP3.Valor < percente * LpmMinimoEletronicaP3)))
-        {
-            if (alarmeFluxoParado == null)
-                alarmeFluxoParado = await CadastarAlarmeResumido(FabricaIdentidadeAlarmePulverizacao.FluxoParado).NoSync();
-        }
-        else if (alarmeFluxoParado != null)
-        {
-            var temp = alarmeFluxoParado;
-            alarmeFluxoParado = null;
-            await DescadastarAlarmeResumido(temp).NoSync();
-        }
-
-        // With the controller off, a flow above the scaled maximum means a valve is still open.
-        if (!StatusControladorEditavel.Status &&
-            ((SensoresEditavel.VazaoLpmP1.Valor > percente * ParametrosEditaveis.VazaoMaximoP1 &&
-              ParametrosEditaveis.VazaoMaximoP1 > 0)
-             || (SensoresEditavel.VazaoLpmP2.Valor > percente * ParametrosEditaveis.VazaoMaximoP2 &&
-                 ParametrosEditaveis.VazaoMaximoP2 > 0)
-             || (SensoresEditavel.VazaoLpmP3.Valor > percente * ParametrosEditaveis.VazaoMaximoP3 &&
-                 ParametrosEditaveis.VazaoMaximoP3 > 0
-                )))
-        {
-            if (alarmeValvulaNaoFechaTemp != null)
-            {
-                if (alarmeValvulaNaoFecha == null && alarmeValvulaNaoFechaTemp.Duracao > AlarmTimer)
-                    alarmeValvulaNaoFecha = await CadastarAlarmeResumido(alarmeValvulaNaoFechaTemp).NoSync();
+                }
             }
             else
             {
-                alarmeValvulaNaoFechaTemp = CriarAlarmeResumido(FabricaIdentidadeAlarmePulverizacao.ValvulaNaoFecha);
+                alarmeLpmMinimoTemp = null;
+                if (alarmeVazaoMinima != null)
+                {
+                    var temp = alarmeVazaoMinima;
+                    alarmeVazaoMinima = null;
+                    await DescadastarAlarmeResumido(temp).NoSync();
+                }
             }
-        }
-        else
-        {
-            alarmeValvulaNaoFechaTemp = null;
-            if (alarmeValvulaNaoFecha != null)
+
+            // Flow stopped is raised only while the minimum-flow alarm is already registered and a
+            // flow also falls below the scaled electronic minimum. It is cleared as soon as either no
+            // longer holds.
+            if (StatusControladorEditavel.Status && alarmeVazaoMinima != null
+                                                 && ((SensoresEditavel.VazaoLpmP1.Valor < percente * LpmMinimoEletronicaP1) ||
+                                                     (SensoresEditavel.VazaoLpmP2.Valor < percente * LpmMinimoEletronicaP2) ||
+                                                     (SensoresEditavel.VazaoLpmP3.Valor < percente * LpmMinimoEletronicaP3)))
             {
-                var temp = alarmeValvulaNaoFecha;
-                alarmeValvulaNaoFecha = null;
+                if (alarmeFluxoParado == null)
+                    alarmeFluxoParado = await CadastarAlarmeResumido(FabricaIdentidadeAlarmePulverizacao.FluxoParado).NoSync();
+            }
+            else if (alarmeFluxoParado != null)
+            {
+                var temp = alarmeFluxoParado;
+                alarmeFluxoParado = null;
                 await DescadastarAlarmeResumido(temp).NoSync();
             }
-        }
 
-        // Dose error is only judged while moving (above 0.01) and applying. Any product whose
-        // error is outside ±Desvio percent triggers it.
-        if (StatusControlador.SensorPosicao.Velocidade.Value > 0.01f &&
-            StatusControladorEditavel.Status && (
-                SensoresEditavel.ErroDaDoseP1.Valor > MetasSensor.ErroDaDoseP1.Desvio ||
-                SensoresEditavel.ErroDaDoseP1.Valor < -MetasSensor.ErroDaDoseP1.Desvio ||
-                SensoresEditavel.ErroDaDoseP2.Valor > MetasSensor.ErroDaDoseP2.Desvio ||
-                SensoresEditavel.ErroDaDoseP2.Valor < -MetasSensor.ErroDaDoseP2.Desvio ||
-                SensoresEditavel.ErroDaDoseP3.Valor > MetasSensor.ErroDaDoseP3.Desvio ||
-                SensoresEditavel.ErroDaDoseP3.Valor < -MetasSensor.ErroDaDoseP3.Desvio))
-        {
-            if (alarmeDoseForaDaMetaTemp != null)
+            // With the controller off, a flow above the scaled maximum means a valve is still open.
+            if (!StatusControladorEditavel.Status &&
+                ((SensoresEditavel.VazaoLpmP1.Valor > percente * ParametrosEditaveis.VazaoMaximoP1 &&
+                  ParametrosEditaveis.VazaoMaximoP1 > 0)
+                 || (SensoresEditavel.VazaoLpmP2.Valor > percente * ParametrosEditaveis.VazaoMaximoP2 &&
+                     ParametrosEditaveis.VazaoMaximoP2 > 0)
+                 || (SensoresEditavel.VazaoLpmP3.Valor > percente * ParametrosEditaveis.VazaoMaximoP3 &&
+                     ParametrosEditaveis.VazaoMaximoP3 > 0
+                    )))
             {
-                if (alarmeDoseForaDaMeta == null && alarmeDoseForaDaMetaTemp.Duracao > AlarmTimer)
-                    alarmeDoseForaDaMeta = await CadastarAlarmeResumido(alarmeDoseForaDaMetaTemp).NoSync();
+                if (alarmeValvulaNaoFechaTemp != null)
+                {
+                    if (alarmeValvulaNaoFecha == null && alarmeValvulaNaoFechaTemp.Duracao > AlarmTimer)
+                        alarmeValvulaNaoFecha = await CadastarAlarmeResumido(alarmeValvulaNaoFechaTemp).NoSync();
+                }
+                else
+                {
+                    alarmeValvulaNaoFechaTemp = CriarAlarmeResumido(FabricaIdentidadeAlarmePulverizacao.ValvulaNaoFecha);
+                }
             }
-            else
+            // With the controller off, the 0.1 L/min check below decides whether the pending alarm
+            // is kept.
+            else if (StatusControladorEditavel.Status)
             {
-                alarmeDoseForaDaMetaTemp = CriarAlarmeResumido(FabricaIdentidadeAlarmePulverizacao.DoseForaDaMeta);
+                alarmeValvulaNaoFechaTemp = null;
+                if (alarmeValvulaNaoFecha != null)
+                {
+                    var temp = alarmeValvulaNaoFecha;
+                    alarmeValvulaNaoFecha = null;
+                    await DescadastarAlarmeResumido(temp).NoSync();
+                }
+            }
+
+            // Dose error is only judged while moving (above 0.01) and applying. Any product whose
+            // error is outside ±Desvio percent triggers it.
+            if (StatusControlador.SensorPosicao.Velocidade.Value > 0.01f &&
+                StatusControladorEditavel.Status && (
+                    SensoresEditavel.ErroDaDoseP1.Valor > MetasSensor.ErroDaDoseP1.Desvio ||
+                    SensoresEditavel.ErroDaDoseP1.Valor < -MetasSensor.ErroDaDoseP1.Desvio ||
+                    SensoresEditavel.ErroDaDoseP2.Valor > MetasSensor.ErroDaDoseP2.Desvio ||
+                    SensoresEditavel.ErroDaDoseP2.Valor < -MetasSensor.ErroDaDoseP2.Desvio ||
+                    SensoresEditavel.ErroDaDoseP3.Valor > MetasSensor.ErroDaDoseP3.Desvio ||
+                    SensoresEditavel.ErroDaDoseP3.Valor < -MetasSensor.ErroDaDoseP3.Desvio))
+            {
+                if (alarmeDoseForaDaMetaTemp != null)
+                {
+                    if (alarmeDoseForaDaMeta == null && alarmeDoseForaDaMetaTemp.Duracao > AlarmTimer)
+                        alarmeDoseForaDaMeta = await CadastarAlarmeResumido(alarmeDoseForaDaMetaTemp).NoSync();
+                }
+                else
+                {
+                    alarmeDoseForaDaMetaTemp = CriarAlarmeResumido(FabricaIdentidadeAlarmePulverizacao.DoseForaDaMeta);
                 
-            }
-        }
-        else
-        {
-            alarmeDoseForaDaMetaTemp = null;
-            if (alarmeDoseForaDaMeta != null)
-            {
-                var temp = alarmeDoseForaDaMeta;
-                alarmeDoseForaDaMeta = null;
-                await DescadastarAlarmeResumido(temp).NoSync();
-            }
-        }
-
-        // This also treats any flow above 0.1 L/min while the controller is off as a valve that
-        // did not close. It shares the same pending and registered fields as the check above.
-        if (!StatusControladorEditavel.Status &&
-            (SensoresEditavel.VazaoLpmP1.Valor > 0.1f || SensoresEditavel.VazaoLpmP2.Valor > 0.1f || SensoresEditavel.VazaoLpmP3.Valor > 0.1f))
-        {
-            if (alarmeValvulaNaoFechaTemp != null)
-            {
-                if (alarmeValvulaNaoFecha == null && alarmeValvulaNaoFechaTemp.Duracao > AlarmTimer)
-                    alarmeValvulaNaoFecha = await CadastarAlarmeResumido(alarmeValvulaNaoFechaTemp).NoSync();
+                }
             }
             else
             {
-                alarmeValvulaNaoFechaTemp=CriarAlarmeResumido(FabricaIdentidadeAlarmePulverizacao.ValvulaNaoFecha);
+                alarmeDoseForaDaMetaTemp = null;
+                if (alarmeDoseForaDaMeta != null)
+                {
+                    var temp = alarmeDoseForaDaMeta;
+                    alarmeDoseForaDaMeta = null;
+                    await DescadastarAlarmeResumido(temp).NoSync();
+                }
             }
-        }
-        else
-        {
-            alarmeValvulaNaoFechaTemp = null;
-            if (alarmeValvulaNaoFecha != null)
-            {
-                var temp = alarmeValvulaNaoFecha;
-                alarmeValvulaNaoFecha = null;
-                await DescadastarAlarmeResumido(temp).NoSync();
-            }
-        }
 
-        Atualizando = false;
+            // This also treats any flow above 0.1 L/min while the controller is off as a valve that
+            // did not close. It shares the same pending and registered fields as the check above.
+            if (!StatusControladorEditavel.Status &&
+                (SensoresEditavel.VazaoLpmP1.Valor > 0.1f || SensoresEditavel.VazaoLpmP2.Valor > 0.1f || SensoresEditavel.VazaoLpmP3.Valor > 0.1f))
+            {
+                if (alarmeValvulaNaoFechaTemp != null)
+                {
+                    if (alarmeValvulaNaoFecha == null && alarmeValvulaNaoFechaTemp.Duracao > AlarmTimer)
+                        alarmeValvulaNaoFecha = await CadastarAlarmeResumido(alarmeValvulaNaoFechaTemp).NoSync();
+                }
+                else
+                {
+                    alarmeValvulaNaoFechaTemp=CriarAlarmeResumido(FabricaIdentidadeAlarmePulverizacao.ValvulaNaoFecha);
+                }
+            }
+            else
+            {
+                alarmeValvulaNaoFechaTemp = null;
+                if (alarmeValvulaNaoFecha != null)
+                {
+                    var temp = alarmeValvulaNaoFecha;
+                    alarmeValvulaNaoFecha = null;
+                    await DescadastarAlarmeResumido(temp).NoSync();
+                }
+            }
+        }
+        finally
+        {
+            Atualizando = false;
+        }
     }
 
     protected override async Task TrocouPosicao(CancellationToken cancellationToken)

@@ -162,7 +162,7 @@ public abstract partial class ControladorLiquido : ModeloControladorPulverizacao
             if (!Configurado || !produtos.Any(x => x.Fluxo.IdentidadeComponente == identidade)) return;
 
         await SynchronizationContext.SwitchTo();
-        Configurado = await InicializarEletronica(cancellationToken).NoSync();
+        Configurado = await InicializarEletronica(cancellationToken).WithSync();
     }
 
     protected override void Dispose(bool disposing)

@@ -93,9 +93,10 @@ public partial class ControladorLiquidoProduto1Incremental : ModeloControladorPu
         if (!cstPonteH.TryGetValue(out SaidaPonteH[]? ponteH, out _)) return false;
         SaidaPonteH[] pontes = ponteH.OrderByDescending(x => x.Identidade.Valor).ToArray();
         // Bridges are sorted by descending identity value, so index 0 is the highest. The main
-        // valve takes index 5 and sections 1 to 4 take indices 0, 2, 3 and 4. Index 1 is never
-        // assigned, and sections beyond the fourth get no bridge from this method.
-        if (pontes.Length < DispositivoControlando.Secoes.Count + 4) return false;
+        // valve takes index 5 (so at least six bridges are needed) and sections 1 to 4 take
+        // indices 0, 2, 3 and 4. Index 1 is never assigned, and sections beyond the fourth get no
+        // bridge from this method.
+        if (pontes.Length < Math.Max(DispositivoControlando.Secoes.Count + 4, 6)) return false;
 
         // ComponenteTeorico2 is the main valve bridge driven by AtualizarValvulaGeral.
         DispositivoControlando.ComponenteTeorico2.IdentidadeComponente = pontes[5].Identidade;
@@ -154,7 +155,7 @@ public partial class ControladorLiquidoProduto1Incremental : ModeloControladorPu
         // shutdown does not wait for its reply.
         controladorFluxoIncremental.Comando = new ComandoControladorFluxoIncremental();
         _ = Bus.Send(new AlterarComandoControladorFluxoIncremental(DispositivoControlando.Identidade.IdentidadeDispositivo, controladorFluxoIncremental.Identidade, controladorFluxoIncremental.Comando), cancellationToken);
-        AtualizarValvulasSecao();
+        await AtualizarValvulasSecao().WithSync();
     }
 
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Reliability", "CA2000:Descartar objetos antes de perder o escopo")]
@@ -253,7 +254,7 @@ public partial class ControladorLiquidoProduto1Incremental : ModeloControladorPu
             // Configurado is set on the synchronisation context, not on the thread the event
             // arrived on.
             await SynchronizationContext.SwitchTo();
-            Configurado = await InicializarEletronica(cancellationToken).NoSync();
+            Configurado = await InicializarEletronica(cancellationToken).WithSync();
         }
     }
 

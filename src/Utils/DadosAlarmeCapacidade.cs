@@ -44,10 +44,10 @@ public class DadosAlarmeCapacidade : INotifyPropertyChanged
     public float LtNivelAlarme { get; set; }
 
     /// <summary>
-    /// Alarm level as a percentage of capacity, clamped to 0..100. For example, 100 L of 1000 L
-    /// gives 10.
+    /// Alarm level as a percentage of capacity, clamped to 0..100; an alarm level of 0 or less
+    /// gives 0. For example, 100 L of 1000 L gives 10.
     /// </summary>
-    public float PorcentagemNivelAlarme => Math.Clamp(LtNivelAlarme / CapacidadeDoTanque * 100, 0, 100);
+    public float PorcentagemNivelAlarme => LtNivelAlarme > 0 ? Math.Clamp(LtNivelAlarme / CapacidadeDoTanque * 100, 0, 100) : 0;
 
     /// <summary>
     /// The alarm level must be strictly below capacity; equal values count as invalid.

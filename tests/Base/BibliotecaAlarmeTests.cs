@@ -25,27 +25,27 @@ public class BibliotecaAlarmeTests
     [Fact]
     public void NameFollowsTheCultureAndDescriptionIsTheAlarmKey()
     {
-        var cultura = CultureInfo.CurrentCulture;
+        var cultura = CultureInfo.CurrentUICulture;
         try
         {
-            CultureInfo.CurrentCulture = new CultureInfo("es-AR");
+            CultureInfo.CurrentUICulture = new CultureInfo("es-AR");
             var minima = new BibliotecaAlarme(FabricaIdentidadeAlarmePulverizacao.VazaoMinima, Nomes, Quando);
             Assert.Equal("Caudal mínimo", minima.TipoAlarme);
             Assert.Equal("VazaoMinima", minima.Descricao);
 
-            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            CultureInfo.CurrentUICulture = new CultureInfo("en-US");
             var tanque = new BibliotecaAlarme(FabricaIdentidadeAlarmePulverizacao.CapacidadeDoTanque, Nomes, Quando);
             Assert.Equal("Minimum flow", tanque.TipoAlarme);
             Assert.Equal("CapacidadeTanqueMinimaLitros", tanque.Descricao);
 
-            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+            CultureInfo.CurrentUICulture = new CultureInfo("fr-FR");
             var outro = new BibliotecaAlarme(FabricaIdentidadeAlarmePulverizacao.PerdaSinalGps, Nomes, Quando);
             Assert.Equal("Vazão mínima", outro.TipoAlarme);
             Assert.Null(outro.Descricao);
         }
         finally
         {
-            CultureInfo.CurrentCulture = cultura;
+            CultureInfo.CurrentUICulture = cultura;
         }
     }
 }

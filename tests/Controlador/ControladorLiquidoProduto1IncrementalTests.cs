@@ -1,3 +1,6 @@
+using System.Collections.Concurrent;
+using System.Reflection;
+using Solribex.Framework.Aplicacao.Messaging;
 using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.Alarmes;
 using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioOperacao.ApontamentosAlarmeResumido;
 using Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloBasico.SaidasPonteH;
@@ -7,6 +10,7 @@ using Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloFrequencia.Controla
 using Solribex.Maquina.Embarcado.Componentes.Mensagens.ModuloFrequencia.ControladoresFluxoIncremental.Eventos;
 using Solribex.Maquina.Mensagens;
 using Solribex.Maquina.Mensagens.ModuloEmbarcado.ComponentesTeorico.Dados;
+using Solribex.Maquina.Mensagens.ModuloOperacao.ApontamentosAlarmeResumido;
 using Tipo = Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador.IdentidadeTipoControladorPulverizacao;
 
 namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Tests.Controlador;
@@ -27,6 +31,7 @@ public class ControladorLiquidoProduto1IncrementalTests
         Assert.True(b.Controlador.Configurado);
         await b.Controlador.AbastecerTanque(600);
         b.Pulverizar(100);
+        b.Controlador.Sensores.PressaoBarP1 = 3f;
 
         await b.Passos(3, 10);
 
@@ -37,6 +42,9 @@ public class ControladorLiquidoProduto1IncrementalTests
         Assert.All(c.SensoresSecaoEditavel, s => Assert.Equal(100f, s.DoseRealP1.Value, 2));
         Assert.All(c.SensoresSecaoEditavel, s => Assert.Equal(0f, s.ErroDaDoseP1.Value, 2));
         Assert.Equal(30f, c.SensoresEditavel.VazaoLpmP1.Valor, 3);
+        // The sections carry the pressure read, not the speed.
+        Assert.All(c.SensoresSecaoEditavel, s => Assert.Equal(3f, s.PressaoBarP1.Value));
+        Assert.Equal(3f, c.SensoresEditavel.PressaoBarP1.Valor);
         // The flow started at the second reading; the third gave 0.5 L (30 L/min for 1 s).
         Assert.Equal(599.5f, c.Indicadores.NivelTanqueP1.Value, 3);
         Assert.Equal(0.5f, c.Indicadores.TotalAplicadoP1, 3);
@@ -232,11 +240,30 @@ public class ControladorLiquidoProduto1IncrementalTests
     }
 
     [Fact]
+    public async Task AFailedAlarmRegistrationDoesNotStopLaterChecks()
+    {
+        using var b = await Bancada.Criar();
+        var handlers = (ConcurrentDictionary<Type, Func<object, CancellationToken, Task<object>>>)typeof(Bus)
+            .GetField("requestHandlers", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(b.Bus)!;
+        var registro = handlers[typeof(CadastrarApontamentoAlarmeResumido)];
+        handlers[typeof(CadastrarApontamentoAlarmeResumido)] = (_, _) => Task.FromException<object>(new InvalidOperationException("registry unavailable"));
+        await Assert.ThrowsAsync<InvalidOperationException>(() => b.Passo(10, qualidade: EnumTipoQualidadeSensorPosicao.Invalido));
+
+        handlers[typeof(CadastrarApontamentoAlarmeResumido)] = registro;
+        await b.Passo(10, qualidade: EnumTipoQualidadeSensorPosicao.Invalido);
+
+        Assert.Contains(FabricaIdentidadeAlarmePulverizacao.PerdaSinalGps, await b.AlarmesAbertos());
+    }
+
+    [Fact]
     public async Task AutomaticConfigurationNeedsFourBridgesMoreThanSections()
     {
         using var poucas = await Bancada.Criar(pontesH: 6, configurar: false, iniciar: false);
         Assert.False(await poucas.Controlador.ConfigurarAutomaticamente(default));
         Assert.False(await poucas.Controlador.ChecarConfiguracao(default));
+        // The main valve's bridge is the sixth, so one section needs six as well.
+        using var umaSecao = await Bancada.Criar([6f], pontesH: 5, configurar: false, iniciar: false);
+        Assert.False(await umaSecao.Controlador.ConfigurarAutomaticamente(default));
 
         using var b = await Bancada.Criar(configurar: false, iniciar: false);
         Assert.True(await b.Controlador.ConfigurarAutomaticamente(default));

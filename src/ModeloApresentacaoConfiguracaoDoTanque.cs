@@ -147,17 +147,17 @@ public class ModeloApresentacaoConfiguracaoDoTanque(
   }
 
   /// <summary>
-  /// A missing or non-positive capacity shows as 1000. The alarm in litres is capacity times
-  /// percent over 100, rounded: 2000 at 15% gives 300. It reads the raw values, so a null capacity
-  /// or percentage throws here even though capacity has a fallback.
+  /// A missing or non-positive capacity shows as 1000, and a missing percentage as 0. The alarm in
+  /// litres is the capacity shown times percent over 100, rounded: 2000 at 15% gives 300.
   /// </summary>
   private DadosAlarmeCapacidade ProcessarDadosDoProduto(float? paramCapacidade, float? paramPorcentagem, string nomeProduto, string nomeTraducao)
   {
+    float capacidade = paramCapacidade.HasValue && (double) paramCapacidade.GetValueOrDefault() > 0.0 ? paramCapacidade.Value : 1000f;
     return new DadosAlarmeCapacidade()
     {
       NomeProduto = nomeProduto.IsNullOrEmpty() ? nomeTraducao : nomeProduto,
-      CapacidadeDoTanque = paramCapacidade.HasValue && (double) paramCapacidade.GetValueOrDefault() > 0.0 ? paramCapacidade.Value : 1000f,
-      LtNivelAlarme = (float) Math.Round((double) ((float) paramCapacidade.Value * (float) paramPorcentagem.Value / 100f))
+      CapacidadeDoTanque = capacidade,
+      LtNivelAlarme = (float) Math.Round((double) (capacidade * paramPorcentagem.GetValueOrDefault() / 100f))
     };
   }
 
@@ -179,10 +179,9 @@ public class ModeloApresentacaoConfiguracaoDoTanque(
     }
     else
     {
-      // Because of operator precedence, the zero-or-below alarm test applies only when
-      // LtNivelAlarme itself changed, while an alarm equal to or above its capacity blocks saving
-      // on any change. Example: capacity 1000 with alarm 1000 or 1200 disables saving.
-      bool flag = this.DadosCapacidadeCollection.Any<DadosAlarmeCapacidade>((Func<DadosAlarmeCapacidade, bool>) (item => e.PropertyName == "LtNivelAlarme" && (double) item.LtNivelAlarme <= 0.0 || (double) item.LtNivelAlarme == (double) item.CapacidadeDoTanque || (double) item.LtNivelAlarme > (double) item.CapacidadeDoTanque));
+      // An alarm at or below zero, or equal to or above its capacity, blocks saving on any change.
+      // Example: capacity 1000 with alarm 0, 1000 or 1200 disables saving.
+      bool flag = this.DadosCapacidadeCollection.Any<DadosAlarmeCapacidade>((Func<DadosAlarmeCapacidade, bool>) (item => (double) item.LtNivelAlarme <= 0.0 || (double) item.LtNivelAlarme == (double) item.CapacidadeDoTanque || (double) item.LtNivelAlarme > (double) item.CapacidadeDoTanque));
       if (flag)
         this.IsSalvarEnabled = false;
       else

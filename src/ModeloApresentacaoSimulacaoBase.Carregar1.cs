@@ -66,7 +66,7 @@ public abstract partial class ModeloApresentacaoSimulacaoBase
         Produto3 = new SimulacaoProduto
         {
             NumeroProduto = 3,
-            Nome = ModeloControlador.Parametros.NomeProdutoP3 ?? StringsLiquido.Produto3,
+            Nome = ModeloControlador.ParametrosEditaveis.NomeProdutoP3 ?? StringsLiquido.Produto3,
             DoseTeorica = ModeloControlador.Sensores.DoseTeoricaP3 ??
                           ModeloControlador.MetasSensor?.DoseTeoricaP3?.Media ?? 100,
             MetaErroDose = ModeloControlador.MetasSensor?.ErroDaDoseP3 ??

@@ -330,8 +330,8 @@ public abstract partial class ModeloApresentacaoSimulacaoBase
 
         var sucesso = await taskValvula.WithSync();
     
-        // A failed command marks the product once; the first failure also toggles all sections off
-        // and shows an error, later failures do not repeat it.
+        // A failed command marks the product once; the first failure also turns spraying and all
+        // sections off and shows an error, later failures do not repeat it.
         if (!sucesso)
         {
             if (valvularGeralPorProduto.TryGetValue(identidadeValvula, out var produto))
@@ -339,7 +339,8 @@ public abstract partial class ModeloApresentacaoSimulacaoBase
                 if (produto.SemComunicacao is false)
                 {
                     produto.SemComunicacao = true;
-                    FuncaoAlterarStatusTodasSecoes();
+                    Status = false;
+                    FecharValvulas();
                     MessageDialog.ShowAsync(
                         StringsLiquido.FalhaValvulaGeralConteudo,
                         StringsLiquido.FalhaValvulaGeralTitulo,
@@ -426,7 +427,7 @@ public abstract partial class ModeloApresentacaoSimulacaoBase
             CultureInfo.InvariantCulture,
             modoAlerta,
             lpmAlvo.ToString("F2", CultureInfo.CurrentCulture),
-            lpmLimite,
+            lpmLimite.ToString("F2", CultureInfo.CurrentCulture),
             produto
         );
 

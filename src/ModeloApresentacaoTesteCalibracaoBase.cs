@@ -846,20 +846,24 @@ public abstract partial class ModeloApresentacaoTesteCalibracaoBase : ModeloApre
         }
 
         // o teste foi concluido
-        this.EstadoCalibracao = EstadoCalibracao.Finalizado;
-        ColetaIniciada = true;
+        // Readings stop counting before the flow is stopped; a failed stop leaves the test running,
+        // so a later stop tries again.
         TesteIniciado = false;
-        TesteCompletado = true;
 
         var comandoParar = await EnviarComandoControladorFluxo(true).WithSync();
 
         if (!comandoParar)
         {
+            TesteIniciado = true;
             await MessageDialog.ShowAsync("Erro parar teste Controlador Fluxo \nID: " +
                 IdentidadeControladorFluxoPrincipal?.ToString() + "\nlitros: " + LitrosTeorico, "Erro",
                 EventLevel.Warning, MessageDialogResult.Ok).WithSync();
             return;
         }
+
+        this.EstadoCalibracao = EstadoCalibracao.Finalizado;
+        ColetaIniciada = true;
+        TesteCompletado = true;
 
         await AlterarStatusValvulas(false).WithSync();
 

@@ -241,6 +241,38 @@ public class SimulacaoTests
     }
 
     [Fact]
+    public async Task AGeneralValveFailingToCloseLeavesSprayingOff()
+    {
+        using var b = await Bancada.Criar(Incremental);
+        var tela = await Simulacao(b);
+        await Executar(tela.ComandoAlterarStatusTodasSecoes);
+        Assert.True(tela.Status);
+
+        // The electronics start again without their H-bridge outputs: closing the valves fails.
+        b.Micro.Dispose();
+        using var semValvulas = Bancada.NovoMicro(b.Bus, b.Relogio, fluxosIncrementais: 3, fluxos: 3, pontesH: 0);
+        await Executar(tela.ComandoAlterarStatusTodasSecoes);
+
+        Assert.True(tela.ProdutoSelecionado.SemComunicacao);
+        Assert.False(tela.Status);
+        Assert.False(tela.ProdutoSelecionado.Status);
+        Assert.All(tela.Secoes, s => Assert.False(s.Status));
+        Assert.Equal(StringsLiquido.FalhaValvulaGeralConteudo, Assert.Single(b.Dialogo.Shown).Message);
+    }
+
+    [Fact]
+    public async Task ProductNamesComeFromTheEditableParameters()
+    {
+        using var b = await Bancada.Criar(IdentidadeTipoControladorPulverizacao.LiquidoProduto3Incremental);
+        var p = b.Controlador.ParametrosEditaveis;
+        (p.NomeProdutoP1, p.NomeProdutoP2, p.NomeProdutoP3) = ("Herbicida", "Fungicida", "Inseticida");
+
+        var tela = await Simulacao(b);
+
+        Assert.Equal(["Herbicida", "Fungicida", "Inseticida"], tela.Produtos.Select(produto => produto.Nome));
+    }
+
+    [Fact]
     public async Task HeldPowerSendsPlusOrMinus80PercentAndReleaseHoldsTheValveAfter400Ms()
     {
         using var b = await Bancada.Criar(Incremental);

@@ -165,6 +165,21 @@ public class TanqueTests
     }
 
     [Fact]
+    public async Task TankSettingsShowAMissingOrNonPositiveCapacityAs1000AndTakeTheAlarmFromIt()
+    {
+        using var b = await Bancada.Criar(IdentidadeTipoControladorPulverizacao.LiquidoProduto3Incremental);
+        var p = b.Controlador.ParametrosEditaveis;
+        (p.TanqueP1, p.PorcentagemNivelTanqueP1) = (null, 15f);
+        (p.TanqueP2, p.PorcentagemNivelTanqueP2) = (2000f, null);
+        (p.TanqueP3, p.PorcentagemNivelTanqueP3) = (-500f, 20f);
+        var tela = b.Tela<ModeloApresentacaoConfiguracaoDoTanque>();
+
+        await tela.Run(IdentidadeTipoControladorPulverizacao.LiquidoProduto3Incremental);
+
+        Assert.Equal([(1000f, 150f), (2000f, 0f), (1000f, 200f)], tela.DadosCapacidadeCollection.Select(l => (l.CapacidadeDoTanque, l.LtNivelAlarme)));
+    }
+
+    [Fact]
     public async Task TankSettingsValidationBlocksSaving()
     {
         var (b, tela) = await Configuracao(IdentidadeTipoControladorPulverizacao.LiquidoProduto1Incremental);

@@ -238,6 +238,26 @@ public class TesteCalibracaoIncrementalTests
     }
 
     [Fact]
+    public async Task AFailedStopDuringASampleLeavesTheTestRunningAndAStopAgainTriesAgain()
+    {
+        using var b = await Calibracao.Preparar(IdentidadeTipoControladorPulverizacao.LiquidoProduto1Incremental);
+        using var tela = await Calibracao.Abrir<ModeloApresentacaoTesteCalibracaoIncremental>(b);
+        await Calibracao.Executar(tela.ComandoIniciarTeste);
+        await Calibracao.Executar(tela.ComandoIniciarColeta);
+        Assert.True(await b.Micro.DesconectarControladorFluxoIncremental(b.Controlador.DispositivoControlando.ComponenteTeorico1.IdentidadeComponente));
+
+        await Calibracao.Executar(tela.ComandoPararTeste);
+        Assert.Single(b.Dialogo.Shown);
+        Assert.True(tela.TesteIniciado);
+        Assert.Equal(EstadoCalibracao.Coletando, tela.EstadoCalibracao);
+        Assert.False(tela.TesteCompletado);
+        await Calibracao.AssertValvulas(b, abertas: true);
+
+        await Calibracao.Executar(tela.ComandoPararTeste);
+        Assert.Equal(2, b.Dialogo.Shown.Count);
+    }
+
+    [Fact]
     public async Task SaveAsksFirstAboveTwentyFivePercentAndRejectsInvalidPulses()
     {
         using var b = await Calibracao.Preparar(IdentidadeTipoControladorPulverizacao.LiquidoProduto1Incremental);

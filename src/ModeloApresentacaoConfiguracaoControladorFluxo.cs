@@ -277,8 +277,9 @@ public class ModeloApresentacaoConfiguracaoControladorFluxo : ModeloApresentacao
         
         // Selecting product 1 calls OnProdutoSelecionadoChanged, which reloads the fields from
         // slot 0. This matters because lines 233 and 246/248 left the working copy holding the
-        // last product queried, not product 1. On a second run the name may be unchanged, and then
-        // the setter returns early and nothing is reloaded.
+        // last product queried, not product 1. The selection is cleared first, so that a second
+        // run with an unchanged name still reloads.
+        _produtoSelecionado = null;
         ProdutoSelecionado = ModeloControlador.Parametros.NomeProdutoP1 ?? StringsLiquido.Produto1;
         // Set last because the field setters above called HabilitarBotoes, which may have enabled
         // calibration.
@@ -300,7 +301,7 @@ public class ModeloApresentacaoConfiguracaoControladorFluxo : ModeloApresentacao
 
     /// <summary>
     /// Reads the stored (theoretical) configuration and puts it both in the working copy and in the
-    /// snapshot slot at the given index. If the query fails, nothing changes and no message is
+    /// snapshot slot at the given index. If the query fails, nothing changes and the warning is
     /// shown.
     /// </summary>
     private async Task ObterConfiguracaoFluxoControlador(IdentidadeComponenteTeorico identidadeComponenteTeorico, int index = 0)
@@ -321,6 +322,10 @@ public class ModeloApresentacaoConfiguracaoControladorFluxo : ModeloApresentacao
             HabilitarCalibracao = false;
             HabilitarCalibracaoReal = false;
             HabilitarReal = true;
+        }
+        else
+        {
+            await MessageDialog.ShowAsync(consultaControladorFluxo.ToString(), "Erro - Obter Calibracao", EventLevel.Error);
         }
     }
 
@@ -488,12 +493,18 @@ public class ModeloApresentacaoConfiguracaoControladorFluxo : ModeloApresentacao
     }
 
     /// <summary>
-    /// Writes the working configuration straight to the electronics. Unlike the stored save, it
-    /// does not copy the five edited fields first and does not update the snapshot, so it sends
-    /// whatever ConfiguracaoControladorFluxo currently holds.
+    /// Copies the edited fields into the working configuration, as the stored save does, and
+    /// writes it straight to the electronics. Unlike the stored save, it does not update the
+    /// snapshot.
     /// </summary>
     private async Task FuncaoSalvarDadosCalibradosReal()
     {
+        ConfiguracaoControladorFluxo.ZonaMorta = new Solribex.Mathematics.Model.Dimensions.Percent(ZonaMorta.GetValueOrDefault());
+        ConfiguracaoControladorFluxo.PotenciaInicial = new Solribex.Mathematics.Model.Dimensions.Percent(PotencialInicial.GetValueOrDefault());
+        ConfiguracaoControladorFluxo.PotenciaMinima = new Solribex.Mathematics.Model.Dimensions.Percent(PotenciaMinimo.GetValueOrDefault());
+        ConfiguracaoControladorFluxo.PotenciaMaxima = new Solribex.Mathematics.Model.Dimensions.Percent(PotenciaMaximo.GetValueOrDefault());
+        ConfiguracaoControladorFluxo.IncrementoMaximo = new Solribex.Mathematics.Model.Dimensions.Percent(IncrementalInicial.GetValueOrDefault());
+
         if (ProdutoSelecionado == Produtos[0])
         {
             if (ModeloControlador.DispositivoControlando.ComponenteTeorico1.IdentidadeComponente.IsNull()) return;

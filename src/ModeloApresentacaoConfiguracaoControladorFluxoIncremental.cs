@@ -417,8 +417,9 @@ public class ModeloApresentacaoConfiguracaoControladorFluxoIncremental : ModeloA
         }
         // Each load above replaces the displayed configuration, so the last product loaded would
         // otherwise be on screen. Selecting the first product swaps the display back to slot 0.
-        // This only fires if the name differs from the current selection, which starts as an empty
-        // string.
+        // This only fires if the name differs from the current selection, so the selection is
+        // cleared first; a second run with an unchanged name then still reloads.
+        this.produtoSelecionado = null;
         this.ProdutoSelecionado = this.ModeloControlador.Parametros.NomeProdutoP1 ?? StringsLiquido.Produto1;
         // These flags are set after the selection so they are the final state regardless of what
         // the loads and the selection change left. Saving is disabled until the operator edits or
@@ -448,7 +449,7 @@ public class ModeloApresentacaoConfiguracaoControladorFluxoIncremental : ModeloA
     private async Task ObterConfiguracaoFluxoIncrementalControlador(Solribex.Maquina.Mensagens.ModuloEmbarcado.ComponentesTeorico.Dados.IdentidadeComponenteTeorico identidadeComponenteTeorico, int index = 0)
     {
         // This queries the saved configuration of the component, not the live device. A failed
-        // query is silently ignored here and leaves the current display and flags unchanged.
+        // query shows its warning and leaves the current display and flags unchanged.
         var consultaControladorFluxoIncremental = await this.Bus.Send(new ObterControladorFluxoIncrementalTeorico(this.ModeloControlador.SessaoDoDispositivo.Identidade.IdentidadeDispositivo, identidadeComponenteTeorico)).WithSync();
         if (consultaControladorFluxoIncremental.TryGetValue(out Dados.ControladorFluxoIncrementalTeorico? controladorFluxoIncrementalTeorico, out Dados.AvisosControladorFluxoIncrementalTeorico aviso))
         {
@@ -470,6 +471,10 @@ public class ModeloApresentacaoConfiguracaoControladorFluxoIncremental : ModeloA
             this.HabilitarCalibracao = false;
             this.HabilitarCalibracaoReal = false;
             this.HabilitarReal = true;
+        }
+        else
+        {
+            await this.MessageDialog.ShowAsync(consultaControladorFluxoIncremental.ToString(), "Erro - Obter Calibracao", EventLevel.Error).WithSync();
         }
     }
     /// <summary>

@@ -101,7 +101,7 @@ public class ConfiguracaoControladorFluxoTests
         var d = b.Controlador.DispositivoControlando;
         var tela = await Abrir(b, Tipo.ControladorPulverizacaoPosicional);
 
-        tela.ConfiguracaoControladorFluxo.ZonaMorta = new Percent(5);
+        tela.ZonaMorta = 5;
         tela.ConfiguracaoControladorFluxo.LpmSetPointMax = 80;
         Assert.True(tela.HabilitarCalibracaoReal);
         await Executar(tela.ComandoAlterarReal);
@@ -156,6 +156,23 @@ public class ConfiguracaoControladorFluxoTests
         Assert.Equal(0f, (await Guardada(b, d.ComponenteTeorico1)).ZonaMorta.Value);
         tela.ProdutoSelecionado = tela.Produtos[1];
         Assert.Equal(4f, tela.ZonaMorta);
+    }
+
+    [Fact]
+    public async Task ASecondRunShowsAndWritesProduct1sOwnSettings()
+    {
+        using var b = await Bancada.Criar(Tipo.LiquidoProduto2Posicional);
+        var d = b.Controlador.DispositivoControlando;
+        await b.Bus.Send(new ConfigurarControladorFluxoTeorico(b.Controlador.Solicitante, d.ComponenteTeorico3.Identidade,
+            new ConfiguracaoControladorFluxo(60, 2) { PotenciaMaxima = new Percent(90) }));
+        var tela = await Abrir(b, Tipo.Triplo);
+        await tela.Finish();
+        await tela.Run(Tipo.Triplo);
+
+        Assert.Equal(tela.Produtos[0], tela.ProdutoSelecionado);
+        Assert.Equal(100f, tela.ConfiguracaoControladorFluxo.LpmSetPointMax);
+        await Executar(tela.ComandoAlterarReal);
+        Assert.Equal(100f, (await NaEletronica(b, d.ComponenteTeorico1)).LpmSetPointMax);
     }
 
     [Fact]
@@ -323,6 +340,20 @@ public class ConfiguracaoControladorFluxoIncrementalTests
         Assert.Equal(100f, (await Guardada(b, d.ComponenteTeorico1)).FlowmeterK);
         tela.ProdutoSelecionado = tela.Produtos[1];
         Assert.Equal(140f, tela.ConfiguracaoControladorFluxoIncremental.FlowmeterK);
+    }
+
+    [Fact]
+    public async Task ASecondRunShowsProduct1sOwnSettings()
+    {
+        using var b = await Bancada.Criar(Tipo.LiquidoProduto2Incremental);
+        await b.Bus.Send(new ConfigurarControladorFluxoIncrementalTeorico(b.Controlador.Solicitante, b.Controlador.DispositivoControlando.ComponenteTeorico3.Identidade,
+            new ConfiguracaoControladorFluxoIncremental(60, 2) { DutyMax = 90, FlowmeterK = 140 }));
+        var tela = await Abrir(b, Tipo.Pulverizacao2Frentes);
+        await tela.Finish();
+        await tela.Run(Tipo.Pulverizacao2Frentes);
+
+        Assert.Equal(tela.Produtos[0], tela.ProdutoSelecionado);
+        Assert.Equal((100f, 100f), (tela.ConfiguracaoControladorFluxoIncremental.LpmSetPointMax, tela.ConfiguracaoControladorFluxoIncremental.FlowmeterK));
     }
 
     [Fact]

@@ -518,6 +518,15 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperador : ModeloApresentaca
         else
         {
             await MessageDialog.ShowAsync(TipoControleInvalido, null, EventLevel.Error).WithSync();
+            return;
+        }
+
+        // A unit that refused its configuration fails the save like the parameters above.
+        if (!sucesso)
+        {
+            await MessageDialog.ShowAsync(ErroSalvar, null, EventLevel.Error).WithSync();
+            IsSalvarEnabled = true;
+            return;
         }
 
         IsSalvarEnabled = false;
@@ -568,11 +577,13 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperador : ModeloApresentaca
     private void ValidarParametrosInseridos()
     {
         // Valve actuation time and simulated speed may be zero. The flowmeter constant and the
-        // minimum flow must be strictly positive. A cleared (null) field always disables saving.
+        // minimum flow must be strictly positive. A cleared (null) field, or a product whose unit
+        // configuration could not be loaded, always disables saving.
         if (AcionamentoValvula is null or < 0 ||
             VelocidadeTeorica is null or < 0 ||
             ConstanteFluxometro <= 0 ||
-            VazaoMinima is null or <= 0)
+            VazaoMinima is null or <= 0 ||
+            ((object?)ConfiguracaoIncrementalAtual ?? ConfiguracaoPosicionalAtual) is null)
         {
             IsSalvarEnabled = false;
             return;
@@ -612,14 +623,14 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperador : ModeloApresentaca
         if (InfoTipoControle == TipoControladorIncremental)
         {
             // The configuration lists are filled in the same order as ListaDeProdutos, one entry
-            // per product. This makes the product position a valid index into them. If loading
-            // stopped early at a failed product, a later index has no entry.
-            ConfiguracaoIncrementalAtual = ListaDeConfiguracoesIncremental[indexProdutoSelecionado];
+            // per product. If loading stopped early at a failed product, a later index has no
+            // entry and the product has no configuration.
+            ConfiguracaoIncrementalAtual = ListaDeConfiguracoesIncremental.ElementAtOrDefault(indexProdutoSelecionado);
             ConstanteFluxometro = ConfiguracaoIncrementalAtual?.FlowmeterK ?? 0;
         }
         else if (InfoTipoControle == TipoControladorPosicional)
         {
-            ConfiguracaoPosicionalAtual = ListaDeConfiguracoesPosicional[indexProdutoSelecionado];
+            ConfiguracaoPosicionalAtual = ListaDeConfiguracoesPosicional.ElementAtOrDefault(indexProdutoSelecionado);
             ConstanteFluxometro = ConfiguracaoPosicionalAtual?.PulsosPorLitro ?? 0;
         }
 

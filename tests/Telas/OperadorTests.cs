@@ -1,8 +1,10 @@
 using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.ModuloPulverizacao.TiposControlador;
 using Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Tests.Controlador;
+using Solribex.Framework.Aplicacao.Messaging;
 using Solribex.Maquina.Embarcado;
 using Solribex.Maquina.Embarcado.ComponentesTeorico.Mensagens.ModuloFrequencia.ControladoresFluxo;
 using Solribex.Maquina.Embarcado.ComponentesTeorico.Mensagens.ModuloFrequencia.ControladoresFluxoIncremental;
+using Solribex.Maquina.Embarcado.ComponentesTeorico.Mensagens.ModuloFrequencia.ControladoresFluxoIncremental.Dados;
 using Solribex.Maquina.Mensagens.ModuloEmbarcado.ComponentesTeorico.Dados;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.UseCase;
@@ -87,6 +89,47 @@ public class OperadorTests
         Assert.Equal(2f, b.Controlador.Parametros.VazaoMinimoP3);
         Assert.Equal(320f, await PulsosPosicional(b, b.Controlador.DispositivoControlando.ComponenteTeorico5));
         Assert.Equal(MicrocontroladorSimulado.PulsosPorLitroFabrica, await PulsosPosicional(b, b.Controlador.DispositivoControlando.ComponenteTeorico3));
+    }
+
+    [Fact]
+    public async Task OperatorSaveRefusedByTheFlowUnitShowsTheErrorAndKeepsSavingEnabled()
+    {
+        var tipo = IdentidadeTipoControladorPulverizacao.LiquidoProduto1Incremental;
+        using var b = await Bancada.Criar(tipo);
+        var tela = await Operador(b, tipo);
+        int popups = 0;
+        tela.ShowPopupSalvoComSucesso = new SynchronizedCommand(() => popups++);
+        (tela.ConstanteFluxometro, tela.VazaoMinima, tela.VelocidadeTeorica) = (450f, 3f, 10f);
+        Assert.True(tela.IsSalvarEnabled);
+
+        // The electronics go away and the unit refuses its stored settings.
+        b.Micro.Dispose();
+        using var recusa = b.Bus.RegisterRequestHandler<ConfigurarControladorFluxoIncrementalTeorico, AvisosControladorFluxoIncrementalTeorico>(
+            _ => AvisosControladorFluxoIncrementalTeorico.NaoEncontrado);
+        await ((SynchronizedCommand)tela.ComandoSalvar).ExecuteAsync(null);
+
+        var erro = Assert.Single(b.Dialogo.Shown);
+        Assert.Equal((StringsLiquido.ErroSalvar, EventLevel.Error), (erro.Message, erro.Level));
+        Assert.True(tela.IsSalvarEnabled);
+        Assert.Equal(0, popups);
+    }
+
+    [Fact]
+    public async Task OperatorSettingsOpenWhenTheUnitsStoredSettingsCannotBeReadAndOfferNoSaveWithoutThem()
+    {
+        var tipo = IdentidadeTipoControladorPulverizacao.LiquidoProduto2Incremental;
+        using var b = await Bancada.Criar(tipo);
+        b.Micro.Dispose();
+        using var semRegistro = b.Bus.RegisterRequestHandler<ObterControladorFluxoIncrementalTeorico, Result<ControladorFluxoIncrementalTeorico, AvisosControladorFluxoIncrementalTeorico>>(
+            _ => AvisosControladorFluxoIncrementalTeorico.NaoEncontrado);
+        var tela = await Operador(b, tipo);
+
+        Assert.NotEmpty(b.Dialogo.Shown);
+        Assert.All(b.Dialogo.Shown, m => Assert.Equal(StringsLiquido.ErroObtendoConfiguracao, m.Message));
+        Assert.Equal(0f, tela.ConstanteFluxometro);
+        tela.ProdutoSelecionado = StringsLiquido.Produto2;
+        (tela.ConstanteFluxometro, tela.AcionamentoValvula, tela.VazaoMinima, tela.VelocidadeTeorica) = (450f, 2f, 4f, 10f);
+        Assert.False(tela.IsSalvarEnabled);
     }
 
     [Fact]

@@ -420,16 +420,24 @@ public class ModeloApresentacaoConfiguracaoControladorFluxo : ModeloApresentacao
     }
 
     /// <summary>
-    /// Copies the edited fields into the working configuration and saves it to storage for the
-    /// selected product. Empty fields are saved as 0 through GetValueOrDefault.
+    /// Copies the five edited fields into the working configuration. Empty fields count as 0.
     /// </summary>
-    private async Task FuncaoSalvarDadosCalibrados()
+    private void CopiarCamposEditados()
     {
         ConfiguracaoControladorFluxo.ZonaMorta = new Solribex.Mathematics.Model.Dimensions.Percent(ZonaMorta.GetValueOrDefault());
         ConfiguracaoControladorFluxo.PotenciaInicial = new Solribex.Mathematics.Model.Dimensions.Percent(PotencialInicial.GetValueOrDefault());
         ConfiguracaoControladorFluxo.PotenciaMinima = new Solribex.Mathematics.Model.Dimensions.Percent(PotenciaMinimo.GetValueOrDefault());
         ConfiguracaoControladorFluxo.PotenciaMaxima = new Solribex.Mathematics.Model.Dimensions.Percent(PotenciaMaximo.GetValueOrDefault());
         ConfiguracaoControladorFluxo.IncrementoMaximo = new Solribex.Mathematics.Model.Dimensions.Percent(IncrementalInicial.GetValueOrDefault());
+    }
+
+    /// <summary>
+    /// Copies the edited fields into the working configuration and saves it to storage for the
+    /// selected product. Empty fields are saved as 0 through GetValueOrDefault.
+    /// </summary>
+    private async Task FuncaoSalvarDadosCalibrados()
+    {
+        CopiarCamposEditados();
 
         // This checks Identidade against null, while the load and read paths use IsNull on the
         // identity. A product whose name matches none of the branches does nothing and shows no
@@ -499,11 +507,7 @@ public class ModeloApresentacaoConfiguracaoControladorFluxo : ModeloApresentacao
     /// </summary>
     private async Task FuncaoSalvarDadosCalibradosReal()
     {
-        ConfiguracaoControladorFluxo.ZonaMorta = new Solribex.Mathematics.Model.Dimensions.Percent(ZonaMorta.GetValueOrDefault());
-        ConfiguracaoControladorFluxo.PotenciaInicial = new Solribex.Mathematics.Model.Dimensions.Percent(PotencialInicial.GetValueOrDefault());
-        ConfiguracaoControladorFluxo.PotenciaMinima = new Solribex.Mathematics.Model.Dimensions.Percent(PotenciaMinimo.GetValueOrDefault());
-        ConfiguracaoControladorFluxo.PotenciaMaxima = new Solribex.Mathematics.Model.Dimensions.Percent(PotenciaMaximo.GetValueOrDefault());
-        ConfiguracaoControladorFluxo.IncrementoMaximo = new Solribex.Mathematics.Model.Dimensions.Percent(IncrementalInicial.GetValueOrDefault());
+        CopiarCamposEditados();
 
         if (ProdutoSelecionado == Produtos[0])
         {

@@ -583,7 +583,7 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperador : ModeloApresentaca
             VelocidadeTeorica is null or < 0 ||
             ConstanteFluxometro <= 0 ||
             VazaoMinima is null or <= 0 ||
-            ((object?)ConfiguracaoIncrementalAtual ?? ConfiguracaoPosicionalAtual) is null)
+            (ConfiguracaoIncrementalAtual is null && ConfiguracaoPosicionalAtual is null))
         {
             IsSalvarEnabled = false;
             return;

@@ -17,8 +17,8 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
     {
         public ObservableCollection<DadosTanqueProdutos> ProdutosTanque { get; } = new ObservableCollection<DadosTanqueProdutos>();
 
-        public ModeloApresentacaoAbastecerTanque(Solribex.Framework.Aplicacao.Messaging.Bus bus, MessageDialog messageDialog, SynchronizationContext synchronizatonContext, NavigationController navigationController)
-            : base(bus, messageDialog, synchronizatonContext, navigationController)
+        public ModeloApresentacaoAbastecerTanque(Solribex.Framework.Aplicacao.Messaging.Bus bus, MessageDialog messageDialog, SynchronizationContext synchronizationContext, NavigationController navigationController)
+            : base(bus, messageDialog, synchronizationContext, navigationController)
         {
             ComandoAbastecer = new SynchronizedCommand(FuncaoAbastecerTanque);
 
@@ -119,7 +119,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
             DesabilitarAbastecer = false;
             for (int i = 0; i < ProdutosTanque.Count; i++)
             {
-                ProdutosTanque[i].PropertyChanged += ModeloApresentacaoTanqueDoProduto_PropertyChanged;
+                ProdutosTanque[i].PropertyChanged += DadosTanqueProdutos_PropertyChanged;
             }
 
             return base.OnRunStarting(input);
@@ -133,7 +133,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
         {
             for (int i = 0; i < ProdutosTanque.Count; i++)
             {
-                ProdutosTanque[i].PropertyChanged -= ModeloApresentacaoTanqueDoProduto_PropertyChanged;
+                ProdutosTanque[i].PropertyChanged -= DadosTanqueProdutos_PropertyChanged;
             }
 
             return base.OnRunFinishing();
@@ -143,7 +143,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
         /// The order matters. The first three checks force false. Only when none of them match does
         /// the last check decide.
         /// </summary>
-        private void ModeloApresentacaoTanqueDoProduto_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        private void DadosTanqueProdutos_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (ProdutosTanque.Any(item => item.Abastecer > item.Capacidade))
             {
@@ -183,7 +183,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
             string mensagem = string.Empty;
             // One slot per tank position; a null slot means that tank's level is not sent. The
             // index i must stay below 3, so ProdutosTanque must hold at most three tanks.
-            float?[] nivelTanqueP1 = { null, null, null };
+            float?[] niveisTanque = { null, null, null };
             for (var i = 0; i < ProdutosTanque.Count; i++)
             {
                 if (!ProdutosTanque[i].Selecionado)
@@ -202,7 +202,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
                 // new level is 1000.
                 ProdutosTanque[i].Abastecer ??= ProdutosTanque[i].Capacidade;
                 ProdutosTanque[i].TanqueAtualEmLitros = ProdutosTanque[i].Abastecer.Value;
-                nivelTanqueP1[i] = ProdutosTanque[i].TanqueAtualEmLitros;
+                niveisTanque[i] = ProdutosTanque[i].TanqueAtualEmLitros;
                 temTanque = true;
                 // Clearing the selection and the amount makes the next press start from an empty
                 // choice.
@@ -212,7 +212,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
 
             if (temTanque)
             {
-                await ModeloControlador.AbastecerTanque(nivelTanqueP1[0], nivelTanqueP1[1], nivelTanqueP1[2]).WithSync();
+                await ModeloControlador.AbastecerTanque(niveisTanque[0], niveisTanque[1], niveisTanque[2]).WithSync();
                 ShowPopupAbastecer?.Execute(null);
             }
 

@@ -27,9 +27,9 @@ public class ModeloApresentacaoConfiguracaoControladorFluxo : ModeloApresentacao
     public ModeloApresentacaoConfiguracaoControladorFluxo(
         Bus bus,
         MessageDialog messageDialog,
-        SynchronizationContext synchronizatonContext,
+        SynchronizationContext synchronizationContext,
         NavigationController navigationController
-        ) : base(bus, messageDialog, synchronizatonContext, navigationController)
+        ) : base(bus, messageDialog, synchronizationContext, navigationController)
     {
         // Starts with an empty configuration so handler removal and field reads do not hit null
         // before the first load.

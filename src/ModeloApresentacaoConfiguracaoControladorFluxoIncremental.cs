@@ -111,10 +111,10 @@ public class ModeloApresentacaoConfiguracaoControladorFluxoIncremental : ModeloA
     /// </summary>
     /// <param name="bus">Barramento de mensagens do modelo de aplicação</param>
     /// <param name="messageDialog">MessageDialog desta janela</param>
-    /// <param name="synchronizatonContext">SynchronizationContext usado na sincronização</param>
+    /// <param name="synchronizationContext">SynchronizationContext usado na sincronização</param>
     /// <param name="navigationController">Controlador de navegação entre janelas</param>
-    public ModeloApresentacaoConfiguracaoControladorFluxoIncremental(Bus bus, MessageDialog messageDialog, SynchronizationContext synchronizatonContext, NavigationController navigationController)
-            : base(bus, messageDialog, synchronizatonContext, navigationController)
+    public ModeloApresentacaoConfiguracaoControladorFluxoIncremental(Bus bus, MessageDialog messageDialog, SynchronizationContext synchronizationContext, NavigationController navigationController)
+            : base(bus, messageDialog, synchronizationContext, navigationController)
     {
         this.ConfiguracaoControladorFluxoIncremental = new();
 

@@ -438,7 +438,7 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperador : ModeloApresentaca
                 idDispositivo, idComponenteTeorico)).WithSync();
         // A failed query and a null result are both treated as "no configuration". The error
         // dialog is shown here, and the caller shows its own dialog as well.
-        if (!consulta.TryGetValue(out var controladorFluxoIncrementalTeorico, out var by)
+        if (!consulta.TryGetValue(out var controladorFluxoIncrementalTeorico, out var aviso)
             || controladorFluxoIncrementalTeorico is null)
         {
             await MessageDialog.ShowAsync(ErroObtendoConfiguracao, null, EventLevel.Error).WithSync();
@@ -455,7 +455,7 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperador : ModeloApresentaca
         var consulta = await Bus.Send(
             new ObterControladorFluxoTeorico(
                 idDispositivo, idComponenteTeorico)).WithSync();
-        if (!consulta.TryGetValue(out var controladorFluxoPosicionalTeorico, out var by)
+        if (!consulta.TryGetValue(out var controladorFluxoPosicionalTeorico, out var aviso)
             || controladorFluxoPosicionalTeorico is null)
         {
             await MessageDialog.ShowAsync(ErroObtendoConfiguracao, null, EventLevel.Error).WithSync();

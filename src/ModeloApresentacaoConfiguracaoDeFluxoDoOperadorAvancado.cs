@@ -188,20 +188,20 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado : ModeloApr
     }
     if (produtos > 0)
     {
-      string str = this.ModeloControlador.Parametros.NomeProdutoP1;
-      this.ListaDeProdutos.Add(string.IsNullOrWhiteSpace(str) ? StringsLiquido.Produto1 : str);
+      string nomeProdutoP1 = this.ModeloControlador.Parametros.NomeProdutoP1;
+      this.ListaDeProdutos.Add(string.IsNullOrWhiteSpace(nomeProdutoP1) ? StringsLiquido.Produto1 : nomeProdutoP1);
     }
     if (produtos > 1)
     {
-      string str = this.ModeloControlador.Parametros.NomeProdutoP2;
-      this.ListaDeProdutos.Add(string.IsNullOrWhiteSpace(str) ? StringsLiquido.Produto2 : str);
+      string nomeProdutoP2 = this.ModeloControlador.Parametros.NomeProdutoP2;
+      this.ListaDeProdutos.Add(string.IsNullOrWhiteSpace(nomeProdutoP2) ? StringsLiquido.Produto2 : nomeProdutoP2);
     }
     // Reached only for three products; P3 is added after P1 and P2 so list position matches the
     // P1..P3 parameter suffix.
     if (produtos <= 2)
       return;
-    string str1 = this.ModeloControlador.Parametros.NomeProdutoP3;
-    this.ListaDeProdutos.Add(string.IsNullOrWhiteSpace(str1) ? StringsLiquido.Produto3 : str1);
+    string nomeProdutoP3 = this.ModeloControlador.Parametros.NomeProdutoP3;
+    this.ListaDeProdutos.Add(string.IsNullOrWhiteSpace(nomeProdutoP3) ? StringsLiquido.Produto3 : nomeProdutoP3);
   }
 
   /// <summary>

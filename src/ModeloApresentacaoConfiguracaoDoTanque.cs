@@ -23,9 +23,9 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
 public class ModeloApresentacaoConfiguracaoDoTanque(
   Bus bus,
   MessageDialog messageDialog,
-  SynchronizationContext synchronizatonContext,
+  SynchronizationContext synchronizationContext,
   NavigationController navigationController)
-  : ModeloApresentacaoControladorLiquidoIdentidade(bus, messageDialog, synchronizatonContext, navigationController)
+  : ModeloApresentacaoControladorLiquidoIdentidade(bus, messageDialog, synchronizationContext, navigationController)
 {
   public ObservableCollection<DadosAlarmeCapacidade> DadosCapacidadeCollection { get; } = new ObservableCollection<DadosAlarmeCapacidade>();
 

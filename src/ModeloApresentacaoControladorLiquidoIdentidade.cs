@@ -22,9 +22,9 @@ public abstract class ModeloApresentacaoControladorLiquidoIdentidade : ModeloApr
     protected ModeloApresentacaoControladorLiquidoIdentidade(
         Bus bus,
         MessageDialog messageDialog,
-        SynchronizationContext synchronizatonContext,
+        SynchronizationContext synchronizationContext,
         NavigationController navigationController)
-        : base(bus, messageDialog, synchronizatonContext, navigationController)
+        : base(bus, messageDialog, synchronizationContext, navigationController)
     {
         // DisableWhileExecuting keeps a second tap from starting another save while one runs.
         ComandoSalvar = new SynchronizedCommand(TaskComandoSalvar, SynchronizationBehavior.DisableWhileExecuting, true);

@@ -84,7 +84,7 @@ public abstract partial class ModeloApresentacaoSimulacaoBase
          {
              if (item.IdentidadeValvulaGeral is not null)
              {
-                 valvularGeralPorProduto.Add(item.IdentidadeValvulaGeral, item);
+                 valvulaGeralPorProduto.Add(item.IdentidadeValvulaGeral, item);
              }
          }
      }
@@ -334,7 +334,7 @@ public abstract partial class ModeloApresentacaoSimulacaoBase
         // sections off and shows an error, later failures do not repeat it.
         if (!sucesso)
         {
-            if (valvularGeralPorProduto.TryGetValue(identidadeValvula, out var produto))
+            if (valvulaGeralPorProduto.TryGetValue(identidadeValvula, out var produto))
             {
                 if (produto.SemComunicacao is false)
                 {

@@ -36,7 +36,7 @@ public abstract partial class ModeloApresentacaoSimulacaoBase : ModeloApresentac
     /// Maps each product's general valve to its product so a failed valve command can flag that
     /// product as without communication.
     /// </summary>
-    private readonly Dictionary<IdentidadeComponente, SimulacaoProduto> valvularGeralPorProduto = [];
+    private readonly Dictionary<IdentidadeComponente, SimulacaoProduto> valvulaGeralPorProduto = [];
 
     private bool status;
     private double largura;
@@ -71,9 +71,9 @@ public abstract partial class ModeloApresentacaoSimulacaoBase : ModeloApresentac
     protected ModeloApresentacaoSimulacaoBase(
         Bus bus,
         MessageDialog messageDialog,
-        SynchronizationContext synchronizatonContext,
+        SynchronizationContext synchronizationContext,
         NavigationController navigationController)
-        : base(bus, messageDialog, synchronizatonContext, navigationController)
+        : base(bus, messageDialog, synchronizationContext, navigationController)
     {
         // Steps of 0.5 km/h; OnVelocidadeSimuladaChanged clamps the result to 0..99.9, so the
         // buttons cannot push it out of range.

@@ -20,8 +20,8 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
 public class ModeloApresentacaoSimulacaoIncremental : ModeloApresentacaoSimulacaoBase {
 
 
-    public ModeloApresentacaoSimulacaoIncremental(Bus bus, MessageDialog messageDialog, SynchronizationContext synchronizatonContext, NavigationController navigationController)
-        : base(bus, messageDialog, synchronizatonContext, navigationController) {
+    public ModeloApresentacaoSimulacaoIncremental(Bus bus, MessageDialog messageDialog, SynchronizationContext synchronizationContext, NavigationController navigationController)
+        : base(bus, messageDialog, synchronizationContext, navigationController) {
     }
 
     protected override bool SuportaPotencia => true;

@@ -19,8 +19,8 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
 public class ModeloApresentacaoSimulacaoPosicional : ModeloApresentacaoSimulacaoBase {
 
 
-    public ModeloApresentacaoSimulacaoPosicional(Bus bus, MessageDialog messageDialog, SynchronizationContext synchronizatonContext, NavigationController navigationController)
-        : base(bus, messageDialog, synchronizatonContext, navigationController) {
+    public ModeloApresentacaoSimulacaoPosicional(Bus bus, MessageDialog messageDialog, SynchronizationContext synchronizationContext, NavigationController navigationController)
+        : base(bus, messageDialog, synchronizationContext, navigationController) {
     }
 
     /// <summary>

@@ -53,9 +53,9 @@ public abstract partial class ModeloApresentacaoTesteCalibracaoBase : ModeloApre
     protected ModeloApresentacaoTesteCalibracaoBase(
         Bus bus,
         MessageDialog messageDialog,
-        SynchronizationContext synchronizatonContext,
+        SynchronizationContext synchronizationContext,
         NavigationController navigationController
-    ) : base(bus, messageDialog, synchronizatonContext, navigationController)
+    ) : base(bus, messageDialog, synchronizationContext, navigationController)
     {
         // DisableWhileExecuting keeps each command from running again while its previous run is
         // still awaiting hardware or dialogs.

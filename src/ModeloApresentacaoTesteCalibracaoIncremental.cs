@@ -27,7 +27,7 @@ public class ModeloApresentacaoTesteCalibracaoIncremental : ModeloApresentacaoTe
 
 	//==============================================================================
 
-	public ModeloApresentacaoTesteCalibracaoIncremental(Bus bus, MessageDialog messageDialog, SynchronizationContext synchronizatonContext, NavigationController navigationController) : base(bus, messageDialog, synchronizatonContext, navigationController)
+	public ModeloApresentacaoTesteCalibracaoIncremental(Bus bus, MessageDialog messageDialog, SynchronizationContext synchronizationContext, NavigationController navigationController) : base(bus, messageDialog, synchronizationContext, navigationController)
 	{
 	}
 

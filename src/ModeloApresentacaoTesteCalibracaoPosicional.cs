@@ -39,9 +39,9 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
         public ModeloApresentacaoTesteCalibracaoPosicional(
             Bus bus,
             MessageDialog messageDialog,
-            System.Threading.SynchronizationContext synchronizatonContext,
+            System.Threading.SynchronizationContext synchronizationContext,
             NavigationController navigationController)
-            : base(bus, messageDialog, synchronizatonContext, navigationController)
+            : base(bus, messageDialog, synchronizationContext, navigationController)
         {
         }
 

@@ -253,9 +253,9 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
             if (!RetornoCalibrado)
             {
                 largura = LarguraSecoesAbertas;
-                double porcentagem = largura / Largura;
-                minimo = (float)(porcentagem * minimo);
-                maximo = (float)(porcentagem * maximo);
+                double proporcao = largura / Largura;
+                minimo = (float)(proporcao * minimo);
+                maximo = (float)(proporcao * maximo);
             }
 
             var litrosPorMinuto = (float)((DoseTeorica * velocidade / 3.6f * 60f * largura) / 1e4);

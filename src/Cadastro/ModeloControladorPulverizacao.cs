@@ -376,35 +376,35 @@ public abstract class ModeloControladorPulverizacao : ModeloControladorGenerico<
                 await DescadastarAlarmeResumidoComErroBanco(temp).NoSync();
             }
             var lpmMaximo = false;
-            var lpmMimino = false;
-            var percente = 1f;
+            var lpmMinimo = false;
+            var proporcao = 1f;
             // Flow limits are configured for the full boom. Without a calibrated return, they are
             // scaled to the width of the sections currently open (LarguraSecoess / Largura).
             if (!(Parametros.RetornoCalibradoP1 ?? false))
-                percente = (float)(LarguraSecoess.Value / Largura.Value);
+                proporcao = (float)(LarguraSecoess.Value / Largura.Value);
 
             // A maximum of 0 disables the over-flow check for that product.
-            if (SensoresEditavel.VazaoLpmP1.Valor > percente * ParametrosEditaveis.VazaoMaximoP1 && ParametrosEditaveis.VazaoMaximoP1 > 0
+            if (SensoresEditavel.VazaoLpmP1.Valor > proporcao * ParametrosEditaveis.VazaoMaximoP1 && ParametrosEditaveis.VazaoMaximoP1 > 0
                 ||
-                SensoresEditavel.VazaoLpmP2.Valor > percente * ParametrosEditaveis.VazaoMaximoP2 && ParametrosEditaveis.VazaoMaximoP2 > 0
+                SensoresEditavel.VazaoLpmP2.Valor > proporcao * ParametrosEditaveis.VazaoMaximoP2 && ParametrosEditaveis.VazaoMaximoP2 > 0
                 ||
-                SensoresEditavel.VazaoLpmP3.Valor > percente * ParametrosEditaveis.VazaoMaximoP3 && ParametrosEditaveis.VazaoMaximoP3 > 0)
+                SensoresEditavel.VazaoLpmP3.Valor > proporcao * ParametrosEditaveis.VazaoMaximoP3 && ParametrosEditaveis.VazaoMaximoP3 > 0)
             {
                 lpmMaximo = true;
             }
 
             // The under-flow check only applies to products with a positive target dose, so unused
             // products (target 0) never trigger it.
-            if (SensoresEditavel.VazaoLpmP1.Valor < percente * ParametrosEditaveis.VazaoMinimoP1 &&
+            if (SensoresEditavel.VazaoLpmP1.Valor < proporcao * ParametrosEditaveis.VazaoMinimoP1 &&
                 SensoresEditavel.DoseTeoricaP1.Valor > 0
                 ||
-                SensoresEditavel.VazaoLpmP2.Valor < percente * ParametrosEditaveis.VazaoMinimoP2 &&
+                SensoresEditavel.VazaoLpmP2.Valor < proporcao * ParametrosEditaveis.VazaoMinimoP2 &&
                 SensoresEditavel.DoseTeoricaP2.Valor > 0
                 ||
-                SensoresEditavel.VazaoLpmP3.Valor < percente * ParametrosEditaveis.VazaoMinimoP3 &&
+                SensoresEditavel.VazaoLpmP3.Valor < proporcao * ParametrosEditaveis.VazaoMinimoP3 &&
                 SensoresEditavel.DoseTeoricaP3.Valor > 0)
             {
-                lpmMimino = true;
+                lpmMinimo = true;
             }
 
             // Debounce: the first tick with the condition only creates a pending alarm locally. It is
@@ -434,7 +434,7 @@ public abstract class ModeloControladorPulverizacao : ModeloControladorGenerico<
                 }
             }
 
-            if (StatusControladorEditavel.Status && lpmMimino)
+            if (StatusControladorEditavel.Status && lpmMinimo)
             {
                 if (alarmeLpmMinimoTemp != null)
                 {
@@ -462,9 +462,9 @@ public abstract class ModeloControladorPulverizacao : ModeloControladorGenerico<
             // flow also falls below the scaled electronic minimum. It is cleared as soon as either no
             // longer holds.
             if (StatusControladorEditavel.Status && alarmeVazaoMinima != null
-                                                 && ((SensoresEditavel.VazaoLpmP1.Valor < percente * LpmMinimoEletronicaP1) ||
-                                                     (SensoresEditavel.VazaoLpmP2.Valor < percente * LpmMinimoEletronicaP2) ||
-                                                     (SensoresEditavel.VazaoLpmP3.Valor < percente * LpmMinimoEletronicaP3)))
+                                                 && ((SensoresEditavel.VazaoLpmP1.Valor < proporcao * LpmMinimoEletronicaP1) ||
+                                                     (SensoresEditavel.VazaoLpmP2.Valor < proporcao * LpmMinimoEletronicaP2) ||
+                                                     (SensoresEditavel.VazaoLpmP3.Valor < proporcao * LpmMinimoEletronicaP3)))
             {
                 if (alarmeFluxoParado == null)
                     alarmeFluxoParado = await CadastarAlarmeResumido(FabricaIdentidadeAlarmePulverizacao.FluxoParado).NoSync();
@@ -478,11 +478,11 @@ public abstract class ModeloControladorPulverizacao : ModeloControladorGenerico<
 
             // With the controller off, a flow above the scaled maximum means a valve is still open.
             if (!StatusControladorEditavel.Status &&
-                ((SensoresEditavel.VazaoLpmP1.Valor > percente * ParametrosEditaveis.VazaoMaximoP1 &&
+                ((SensoresEditavel.VazaoLpmP1.Valor > proporcao * ParametrosEditaveis.VazaoMaximoP1 &&
                   ParametrosEditaveis.VazaoMaximoP1 > 0)
-                 || (SensoresEditavel.VazaoLpmP2.Valor > percente * ParametrosEditaveis.VazaoMaximoP2 &&
+                 || (SensoresEditavel.VazaoLpmP2.Valor > proporcao * ParametrosEditaveis.VazaoMaximoP2 &&
                      ParametrosEditaveis.VazaoMaximoP2 > 0)
-                 || (SensoresEditavel.VazaoLpmP3.Valor > percente * ParametrosEditaveis.VazaoMaximoP3 &&
+                 || (SensoresEditavel.VazaoLpmP3.Valor > proporcao * ParametrosEditaveis.VazaoMaximoP3 &&
                      ParametrosEditaveis.VazaoMaximoP3 > 0
                     )))
             {
@@ -728,9 +728,9 @@ public abstract class ModeloControladorPulverizacao : ModeloControladorGenerico<
         if (!Parametros.RetornoCalibradoP1 ?? true)
         {
             largura = LarguraSecoess.Value;
-            double percente = largura / Largura.Value;
-            min = (float)(percente * min);
-            max = (float)(percente * max);
+            double proporcao = largura / Largura.Value;
+            min = (float)(proporcao * min);
+            max = (float)(proporcao * max);
         }
 
         // Dose × speed ÷ 3.6 (km/h to m/s) × 60 (per minute) × width ÷ 1e4 (m² per hectare). For
@@ -751,10 +751,10 @@ public abstract class ModeloControladorPulverizacao : ModeloControladorGenerico<
     {
         // A width of 0 or a near-zero filtered speed returns a dose of 0, so a stopped boom reads
         // as no dose rather than infinity.
-        var divisor = largura == 0 || SensoresFiltrado.Velocidade.Value < 0.0001f; // evita divisão por zero
+        var divisorNulo = largura == 0 || SensoresFiltrado.Velocidade.Value < 0.0001f; // evita divisão por zero
         // This is the inverse of the theoretical formula, lpm × 600 ÷ (width × speed). For
         // example, 33.3 L/min × 600 ÷ (20 m × 10 km/h) = 100.
-        var dose = divisor ? 0f : (float)((lpm * 600) / (largura * SensoresFiltrado.Velocidade.Value));
+        var dose = divisorNulo ? 0f : (float)((lpm * 600) / (largura * SensoresFiltrado.Velocidade.Value));
         return dose;
     }
 }

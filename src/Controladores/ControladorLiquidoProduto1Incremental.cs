@@ -57,10 +57,10 @@ public partial class ControladorLiquidoProduto1Incremental : ModeloControladorPu
         if (!await ServicoComponenteSaidaPonteH.Checar(Bus, Solicitante, DispositivoControlando.ComponenteTeorico2, cancellationToken).WithSync())
             return false;
 
-        IEnumerable<Mensagens.ModuloEmbarcado.ComponentesTeorico.Dados.ComponenteTeorico> pontHList = DispositivoControlando.SecoesComponente.Select(x => x.ComponenteTeorico0);
+        IEnumerable<Mensagens.ModuloEmbarcado.ComponentesTeorico.Dados.ComponenteTeorico> ponteHList = DispositivoControlando.SecoesComponente.Select(x => x.ComponenteTeorico0);
         // Section outputs are checked as H-bridges first. Only when that check fails are they
         // checked as transistors, and the configuration is rejected only if both kinds fail.
-        if (!await ServicoComponenteSaidaPonteH.Checar(Bus, Solicitante, pontHList, cancellationToken).WithSync())
+        if (!await ServicoComponenteSaidaPonteH.Checar(Bus, Solicitante, ponteHList, cancellationToken).WithSync())
         {
             IEnumerable<Mensagens.ModuloEmbarcado.ComponentesTeorico.Dados.ComponenteTeorico> transistorList = DispositivoControlando.SecoesComponente.Select(x => x.ComponenteTeorico1);
             if (!await ServicoComponenteSaidaTransistor.Checar(Bus, Solicitante, transistorList, cancellationToken).WithSync())

@@ -100,8 +100,8 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
             // Closes the list with a band that runs from the last boundary up to float.MaxValue.
             if (rangesAux.Count > 0)
             {
-                ColorRange colorRange2 = new(rangesAux.Last().Item2, new(1, rangesAux.Last().Item2, true), rangesAux.Last().Item1, float.MaxValue);
-                ranges.Add(colorRange2);
+                ColorRange colorRange = new(rangesAux.Last().Item2, new(1, rangesAux.Last().Item2, true), rangesAux.Last().Item1, float.MaxValue);
+                ranges.Add(colorRange);
             }
         }
     }

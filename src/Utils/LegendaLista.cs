@@ -72,8 +72,8 @@ internal sealed class LegendaLista : Solribex.Mathematics.Model.Drawing.LegendWi
         {
             for (int i = 0; i < ranges.Count - 1; i++)
             {
-                ColorRange white = new(ranges[i].Item2, new(1, ranges[i].Item2, true), ranges[i].Item1, (ranges[i + 1].Item1));
-                this.ranges.Add(white);
+                ColorRange band = new(ranges[i].Item2, new(1, ranges[i].Item2, true), ranges[i].Item1, ranges[i + 1].Item1);
+                this.ranges.Add(band);
             }
 
             ColorRange colorRange = new(ranges.Last().Item2, new(1, ranges.Last().Item2, true), ranges.Last().Item1, lastValue);

@@ -25,8 +25,8 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado : ModeloApr
     : base(bus, dialog, sync, navigation)
   {
     this.messageDialog = dialog;
-    this.ComandoSalvar = new SynchronizedCommand(new Action(this.SalvarConfiguracao));
-    this.ComandoVoltar = new SynchronizedCommand(new Func<Task>(this.TaskComandoVoltar));
+    this.ComandoSalvar = new SynchronizedCommand(this.SalvarConfiguracao);
+    this.ComandoVoltar = new SynchronizedCommand(this.TaskComandoVoltar);
   }
 
   public ICommand ComandoSalvar
@@ -87,11 +87,10 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado : ModeloApr
     get;
     set
     {
-      ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado configuracaoDeFluxoDoOperador = this;
       if (string.Equals(field, value, StringComparison.Ordinal))
         return;
       field = value;
-      configuracaoDeFluxoDoOperador.OnProdutoSelecionadoChanged();
+      this.OnProdutoSelecionadoChanged();
       this.OnPropertyChanged(nameof (ProdutoSelecionado));
     }
   }
@@ -105,11 +104,10 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado : ModeloApr
     get;
     set
     {
-      ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado configuracaoDeFluxoDoOperador = this;
       if (value == field)
         return;
       field = value;
-      configuracaoDeFluxoDoOperador.OnRetornoCalibradoChanged();
+      this.OnRetornoCalibradoChanged();
       this.OnPropertyChanged(nameof (RetornoCalibrado));
     }
   }
@@ -119,11 +117,10 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado : ModeloApr
     get;
     set
     {
-      ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado configuracaoDeFluxoDoOperador = this;
       if (value == field)
         return;
       field = value;
-      configuracaoDeFluxoDoOperador.OnInverterValvulaChanged();
+      this.OnInverterValvulaChanged();
       this.OnPropertyChanged(nameof (InverterValvula));
     }
   }
@@ -147,7 +144,7 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado : ModeloApr
     this.SetarListaDeProdutos(input);
     // First throws if the list is empty, which happens for a controller type outside the six
     // handled in SetarListaDeProdutos.
-    this.ProdutoSelecionado = this.ListaDeProdutos.First<string>();
+    this.ProdutoSelecionado = this.ListaDeProdutos.First();
     // Selecting the first product fires the flag setters and enables saving, so the flag is reset
     // here after loading.
     this.IsSalvarEnabled = false;
@@ -245,10 +242,10 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado : ModeloApr
   /// </summary>
   private async void SalvarConfiguracao()
   {
-    Requires.NotNull<ModeloControladorPulverizacao>(this.ModeloControlador, "ModeloControlador");
+    Requires.NotNull(this.ModeloControlador, "ModeloControlador");
     if (this.ProdutoSelecionado == null)
     {
-      await this.messageDialog.ShowAsync(StringsLiquido.ErroSalvar, (string) null, EventLevel.Error).WithSync<MessageDialogResult>();
+      await this.messageDialog.ShowAsync(StringsLiquido.ErroSalvar, null, EventLevel.Error).WithSync();
       // Saving stays enabled after a failure so the operator can retry without changing anything.
       this.IsSalvarEnabled = true;
     }
@@ -257,16 +254,16 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado : ModeloApr
       switch (this.ListaDeProdutos.IndexOf(this.ProdutoSelecionado))
       {
         case 0:
-          this.ModeloControlador.ParametrosEditaveis.RetornoCalibradoP1 = new bool?(this.RetornoCalibrado);
-          this.ModeloControlador.ParametrosEditaveis.InverterValvulaP1 = new bool?(this.InverterValvula);
+          this.ModeloControlador.ParametrosEditaveis.RetornoCalibradoP1 = this.RetornoCalibrado;
+          this.ModeloControlador.ParametrosEditaveis.InverterValvulaP1 = this.InverterValvula;
           break;
         case 1:
-          this.ModeloControlador.ParametrosEditaveis.RetornoCalibradoP2 = new bool?(this.RetornoCalibrado);
-          this.ModeloControlador.ParametrosEditaveis.InverterValvulaP2 = new bool?(this.InverterValvula);
+          this.ModeloControlador.ParametrosEditaveis.RetornoCalibradoP2 = this.RetornoCalibrado;
+          this.ModeloControlador.ParametrosEditaveis.InverterValvulaP2 = this.InverterValvula;
           break;
         case 2:
-          this.ModeloControlador.ParametrosEditaveis.RetornoCalibradoP3 = new bool?(this.RetornoCalibrado);
-          this.ModeloControlador.ParametrosEditaveis.InverterValvulaP3 = new bool?(this.InverterValvula);
+          this.ModeloControlador.ParametrosEditaveis.RetornoCalibradoP3 = this.RetornoCalibrado;
+          this.ModeloControlador.ParametrosEditaveis.InverterValvulaP3 = this.InverterValvula;
           break;
         default:
           this.RetornoCalibrado = false;
@@ -277,13 +274,13 @@ public class ModeloApresentacaoConfiguracaoDeFluxoDoOperadorAvancado : ModeloApr
       // false.
       if (!await this.ModeloControlador.SalvarConfiguracao().WithSync())
       {
-        await this.messageDialog.ShowAsync(StringsLiquido.ErroSalvar, (string) null, EventLevel.Error).WithSync<MessageDialogResult>();
+        await this.messageDialog.ShowAsync(StringsLiquido.ErroSalvar, null, EventLevel.Error).WithSync();
         this.IsSalvarEnabled = true;
       }
       else
       {
         this.IsSalvarEnabled = false;
-        this.ShowPopupSalvoComSucesso?.Execute((object) null);
+        this.ShowPopupSalvoComSucesso?.Execute(null);
       }
     }
   }

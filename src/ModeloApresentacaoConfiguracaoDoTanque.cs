@@ -39,7 +39,7 @@ public class ModeloApresentacaoConfiguracaoDoTanque(
       field = value;
       this.OnPropertyChanged(nameof (ShowPopupSalvar));
     }
-  } = new SynchronizedCommand((Action) (() => { }));
+  } = new SynchronizedCommand(() => { });
 
   public bool IsSalvarEnabled
   {
@@ -60,7 +60,7 @@ public class ModeloApresentacaoConfiguracaoDoTanque(
   protected override async Task OnRunStarting(IdentidadeTipoControladorPulverizacao input)
   {
     await base.OnRunStarting(input).WithSync();
-    Requires.NotNull<ModeloControladorPulverizacao>(this.ModeloControlador, "ModeloControlador");
+    Requires.NotNull(this.ModeloControlador, "ModeloControlador");
     ParametroTipoAplicacaoPulverizacao param = this.ModeloControlador.ParametrosEditaveis;
     switch (input)
     {
@@ -88,13 +88,13 @@ public class ModeloApresentacaoConfiguracaoDoTanque(
     // Each row's changes are watched here and detached in OnRunFinishing; skipping the detach
     // would keep this screen subscribed to rows it no longer shows.
     foreach (DadosAlarmeCapacidade dadosAlarmeCapacidade in this.DadosCapacidadeCollection)
-      dadosAlarmeCapacidade.PropertyChanged += new PropertyChangedEventHandler(this.DadosAlarmeCapacidade_PropertyChanged);
+      dadosAlarmeCapacidade.PropertyChanged += this.DadosAlarmeCapacidade_PropertyChanged;
   }
 
   protected override Task OnRunFinishing()
   {
-    foreach (INotifyPropertyChanged notifyPropertyChanged in this.DadosCapacidadeCollection)
-      notifyPropertyChanged.PropertyChanged -= new PropertyChangedEventHandler(this.DadosAlarmeCapacidade_PropertyChanged);
+    foreach (DadosAlarmeCapacidade dadosAlarmeCapacidade in this.DadosCapacidadeCollection)
+      dadosAlarmeCapacidade.PropertyChanged -= this.DadosAlarmeCapacidade_PropertyChanged;
     return base.OnRunFinishing();
   }
 
@@ -104,45 +104,44 @@ public class ModeloApresentacaoConfiguracaoDoTanque(
   /// </summary>
   protected override async Task<bool> TaskComandoSalvar()
   {
-    ModeloApresentacaoConfiguracaoDoTanque configuracaoDoTanque = this;
-    IdentidadeTipoControladorPulverizacao identidade = (IdentidadeTipoControladorPulverizacao) ((ModeloControladorBase) configuracaoDoTanque.ModeloControlador).IdentidadeTipoControlador.Valor;
+    IdentidadeTipoControladorPulverizacao identidade = (IdentidadeTipoControladorPulverizacao) this.ModeloControlador.IdentidadeTipoControlador.Valor;
     switch (identidade)
     {
       case IdentidadeTipoControladorPulverizacao.DoisRetornos:
       case IdentidadeTipoControladorPulverizacao.RetornosTriplo:
         // A blank name is saved as the translated default rather than empty.
-        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.NomeProdutoP1 = string.IsNullOrWhiteSpace(configuracaoDoTanque.DadosCapacidadeCollection[0].NomeProduto) ? StringsLiquido.Produto1 : configuracaoDoTanque.DadosCapacidadeCollection[0].NomeProduto;
-        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.TanqueP1 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[0].CapacidadeDoTanque);
-        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.PorcentagemNivelTanqueP1 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[0].PorcentagemNivelAlarme);
+        this.ModeloControlador.ParametrosEditaveis.NomeProdutoP1 = string.IsNullOrWhiteSpace(this.DadosCapacidadeCollection[0].NomeProduto) ? StringsLiquido.Produto1 : this.DadosCapacidadeCollection[0].NomeProduto;
+        this.ModeloControlador.ParametrosEditaveis.TanqueP1 = this.DadosCapacidadeCollection[0].CapacidadeDoTanque;
+        this.ModeloControlador.ParametrosEditaveis.PorcentagemNivelTanqueP1 = this.DadosCapacidadeCollection[0].PorcentagemNivelAlarme;
         break;
       case IdentidadeTipoControladorPulverizacao.RetornosTriploIndependente:
       case IdentidadeTipoControladorPulverizacao.RetornosTriploMetrologico:
-        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.NomeProdutoP1 = string.IsNullOrWhiteSpace(configuracaoDoTanque.DadosCapacidadeCollection[0].NomeProduto) ? StringsLiquido.Produto1 : configuracaoDoTanque.DadosCapacidadeCollection[0].NomeProduto;
-        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.NomeProdutoP2 = string.IsNullOrWhiteSpace(configuracaoDoTanque.DadosCapacidadeCollection[1].NomeProduto) ? StringsLiquido.Produto2 : configuracaoDoTanque.DadosCapacidadeCollection[1].NomeProduto;
-        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.TanqueP1 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[0].CapacidadeDoTanque);
-        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.TanqueP2 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[1].CapacidadeDoTanque);
-        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.PorcentagemNivelTanqueP1 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[0].PorcentagemNivelAlarme);
-        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.PorcentagemNivelTanqueP2 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[1].PorcentagemNivelAlarme);
+        this.ModeloControlador.ParametrosEditaveis.NomeProdutoP1 = string.IsNullOrWhiteSpace(this.DadosCapacidadeCollection[0].NomeProduto) ? StringsLiquido.Produto1 : this.DadosCapacidadeCollection[0].NomeProduto;
+        this.ModeloControlador.ParametrosEditaveis.NomeProdutoP2 = string.IsNullOrWhiteSpace(this.DadosCapacidadeCollection[1].NomeProduto) ? StringsLiquido.Produto2 : this.DadosCapacidadeCollection[1].NomeProduto;
+        this.ModeloControlador.ParametrosEditaveis.TanqueP1 = this.DadosCapacidadeCollection[0].CapacidadeDoTanque;
+        this.ModeloControlador.ParametrosEditaveis.TanqueP2 = this.DadosCapacidadeCollection[1].CapacidadeDoTanque;
+        this.ModeloControlador.ParametrosEditaveis.PorcentagemNivelTanqueP1 = this.DadosCapacidadeCollection[0].PorcentagemNivelAlarme;
+        this.ModeloControlador.ParametrosEditaveis.PorcentagemNivelTanqueP2 = this.DadosCapacidadeCollection[1].PorcentagemNivelAlarme;
         break;
       case IdentidadeTipoControladorPulverizacao.RetornosTriploLigado:
       case IdentidadeTipoControladorPulverizacao.RetornosTriploLigadoMetrologico:
-        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.NomeProdutoP1 = string.IsNullOrWhiteSpace(configuracaoDoTanque.DadosCapacidadeCollection[0].NomeProduto) ? StringsLiquido.Produto1 : configuracaoDoTanque.DadosCapacidadeCollection[0].NomeProduto;
-        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.NomeProdutoP2 = string.IsNullOrWhiteSpace(configuracaoDoTanque.DadosCapacidadeCollection[1].NomeProduto) ? StringsLiquido.Produto2 : configuracaoDoTanque.DadosCapacidadeCollection[1].NomeProduto;
-        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.NomeProdutoP3 = string.IsNullOrWhiteSpace(configuracaoDoTanque.DadosCapacidadeCollection[2].NomeProduto) ? StringsLiquido.Produto3 : configuracaoDoTanque.DadosCapacidadeCollection[2].NomeProduto;
-        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.TanqueP1 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[0].CapacidadeDoTanque);
-        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.TanqueP2 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[1].CapacidadeDoTanque);
-        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.TanqueP3 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[2].CapacidadeDoTanque);
-        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.PorcentagemNivelTanqueP1 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[0].PorcentagemNivelAlarme);
-        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.PorcentagemNivelTanqueP2 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[1].PorcentagemNivelAlarme);
-        configuracaoDoTanque.ModeloControlador.ParametrosEditaveis.PorcentagemNivelTanqueP3 = new float?(configuracaoDoTanque.DadosCapacidadeCollection[2].PorcentagemNivelAlarme);
+        this.ModeloControlador.ParametrosEditaveis.NomeProdutoP1 = string.IsNullOrWhiteSpace(this.DadosCapacidadeCollection[0].NomeProduto) ? StringsLiquido.Produto1 : this.DadosCapacidadeCollection[0].NomeProduto;
+        this.ModeloControlador.ParametrosEditaveis.NomeProdutoP2 = string.IsNullOrWhiteSpace(this.DadosCapacidadeCollection[1].NomeProduto) ? StringsLiquido.Produto2 : this.DadosCapacidadeCollection[1].NomeProduto;
+        this.ModeloControlador.ParametrosEditaveis.NomeProdutoP3 = string.IsNullOrWhiteSpace(this.DadosCapacidadeCollection[2].NomeProduto) ? StringsLiquido.Produto3 : this.DadosCapacidadeCollection[2].NomeProduto;
+        this.ModeloControlador.ParametrosEditaveis.TanqueP1 = this.DadosCapacidadeCollection[0].CapacidadeDoTanque;
+        this.ModeloControlador.ParametrosEditaveis.TanqueP2 = this.DadosCapacidadeCollection[1].CapacidadeDoTanque;
+        this.ModeloControlador.ParametrosEditaveis.TanqueP3 = this.DadosCapacidadeCollection[2].CapacidadeDoTanque;
+        this.ModeloControlador.ParametrosEditaveis.PorcentagemNivelTanqueP1 = this.DadosCapacidadeCollection[0].PorcentagemNivelAlarme;
+        this.ModeloControlador.ParametrosEditaveis.PorcentagemNivelTanqueP2 = this.DadosCapacidadeCollection[1].PorcentagemNivelAlarme;
+        this.ModeloControlador.ParametrosEditaveis.PorcentagemNivelTanqueP3 = this.DadosCapacidadeCollection[2].PorcentagemNivelAlarme;
         break;
     }
     // The popup appears only on success, but saving is disabled either way, unlike the flow screen
     // which re-enables it after a failure.
-    bool success = await base.TaskComandoSalvar().WithSync<bool>();
+    bool success = await base.TaskComandoSalvar().WithSync();
     if (success)
-      configuracaoDoTanque.ShowPopupSalvar.Execute((object) null);
-    configuracaoDoTanque.IsSalvarEnabled = false;
+      this.ShowPopupSalvar.Execute(null);
+    this.IsSalvarEnabled = false;
     return success;
   }
 
@@ -152,12 +151,12 @@ public class ModeloApresentacaoConfiguracaoDoTanque(
   /// </summary>
   private DadosAlarmeCapacidade ProcessarDadosDoProduto(float? paramCapacidade, float? paramPorcentagem, string nomeProduto, string nomeTraducao)
   {
-    float capacidade = paramCapacidade.HasValue && (double) paramCapacidade.GetValueOrDefault() > 0.0 ? paramCapacidade.Value : 1000f;
+    float capacidade = paramCapacidade.HasValue && paramCapacidade.GetValueOrDefault() > 0 ? paramCapacidade.Value : 1000f;
     return new DadosAlarmeCapacidade()
     {
       NomeProduto = nomeProduto.IsNullOrEmpty() ? nomeTraducao : nomeProduto,
       CapacidadeDoTanque = capacidade,
-      LtNivelAlarme = (float) Math.Round((double) (capacidade * paramPorcentagem.GetValueOrDefault() / 100f))
+      LtNivelAlarme = (float) Math.Round(capacidade * paramPorcentagem.GetValueOrDefault() / 100f)
     };
   }
 
@@ -173,7 +172,7 @@ public class ModeloApresentacaoConfiguracaoDoTanque(
     {
       this.IsSalvarEnabled = false;
     }
-    else if (e.PropertyName == "CapacidadeDoTanque" && (double) dadosAlarmeCapacidade.CapacidadeDoTanque <= 0.0)
+    else if (e.PropertyName == "CapacidadeDoTanque" && dadosAlarmeCapacidade.CapacidadeDoTanque <= 0)
     {
       this.IsSalvarEnabled = false;
     }
@@ -181,8 +180,7 @@ public class ModeloApresentacaoConfiguracaoDoTanque(
     {
       // An alarm at or below zero, or equal to or above its capacity, blocks saving on any change.
       // Example: capacity 1000 with alarm 0, 1000 or 1200 disables saving.
-      bool flag = this.DadosCapacidadeCollection.Any<DadosAlarmeCapacidade>((Func<DadosAlarmeCapacidade, bool>) (item => (double) item.LtNivelAlarme <= 0.0 || (double) item.LtNivelAlarme == (double) item.CapacidadeDoTanque || (double) item.LtNivelAlarme > (double) item.CapacidadeDoTanque));
-      if (flag)
+      if (this.DadosCapacidadeCollection.Any(item => item.LtNivelAlarme <= 0 || item.LtNivelAlarme == item.CapacidadeDoTanque || item.LtNivelAlarme > item.CapacidadeDoTanque))
         this.IsSalvarEnabled = false;
       else
         this.IsSalvarEnabled = true;

@@ -706,7 +706,7 @@ public abstract partial class ModeloApresentacaoTesteCalibracaoBase : ModeloApre
     /// The transistor output is either fully on at 100 or off at 0.
     /// </summary>
     internal static ComandoSaidaTransistor CriarComandoTransistor(bool ligado) =>
-        new((float)(ligado ? 100 : 0));
+        new(ligado ? 100 : 0);
 
     private Task<AvisosSaidaTransistor> ComandarTransistor(IdentidadeComponente? identidade, ComandoSaidaTransistor comando) =>
         Bus.Send(new AlterarComandoSaidaTransistor(

@@ -13,8 +13,6 @@ using Solribex.Maquina.Mensagens.ModuloControlador.DispositivosProprios.Dados;
 using Solribex.Maquina.Mensagens.ModuloEmbarcado.ComponentesTeorico.Dados;
 using Solribex.Presentation.View;
 
-using TaskExtensions = Solribex.Framework.Aplicacao.Messaging.TaskExtensions;
-
 namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao;
 
 /// <summary>
@@ -63,7 +61,7 @@ public class ModeloApresentacaoTesteCalibracaoIncremental : ModeloApresentacaoTe
 		var identidadeControladorTeoricoFluxoPrincipal = ObterControladorTeoricoFluxoPrincipal(ModeloControlador.DispositivoControlando, IndiceProduto);
 	
 		// Obter configuração teórica para recuperar os pulsos atuais
-		var controlador = await TaskExtensions.WithSync(Bus.Send(new ObterControladorFluxoIncrementalTeorico(ModeloControlador.DispositivoControlando.Identidade.IdentidadeDispositivo, identidadeControladorTeoricoFluxoPrincipal)));
+		var controlador = await Bus.Send(new ObterControladorFluxoIncrementalTeorico(ModeloControlador.DispositivoControlando.Identidade.IdentidadeDispositivo, identidadeControladorTeoricoFluxoPrincipal)).WithSync();
 		// GetValue is used without a check, so a failed lookup of the theoretical controller ends
 		// the data load here.
 		controladorIncrementalTeorico = controlador.GetValue();
@@ -79,7 +77,7 @@ public class ModeloApresentacaoTesteCalibracaoIncremental : ModeloApresentacaoTe
 		// Starting sends the theoretical litres as the target; the parameterless command is used
 		// to stop the flow.
 		var comando = !parar ? new ComandoControladorFluxoIncremental(LitrosTeorico) : new ComandoControladorFluxoIncremental();
-		var avisos = await TaskExtensions.WithSync(Bus.Send(new AlterarComandoControladorFluxoIncremental(ModeloControlador.DispositivoControlando.Identidade.IdentidadeDispositivo, IdentidadeControladorFluxoPrincipal, comando)));
+		var avisos = await Bus.Send(new AlterarComandoControladorFluxoIncremental(ModeloControlador.DispositivoControlando.Identidade.IdentidadeDispositivo, IdentidadeControladorFluxoPrincipal, comando)).WithSync();
 		// Any warning other than Nenhum counts as a failed command.
 		return avisos == AvisosControladorFluxoIncremental.Nenhum;
 	}
@@ -96,40 +94,40 @@ public class ModeloApresentacaoTesteCalibracaoIncremental : ModeloApresentacaoTe
 		// The theoretical controller is written first; if it reports any warning the method
 		// returns false before the real controller is touched, so the real one never holds a value
 		// the theoretical one rejected.
-		var avisosTeorico = await TaskExtensions.WithSync(Bus.Send(
+		var avisosTeorico = await Bus.Send(
 			new ConfigurarControladorFluxoIncrementalTeorico(
 				ModeloControlador.DispositivoControlando.Identidade.IdentidadeDispositivo,
 				identidadeControladorTeoricoFluxoPrincipal,
-				controladorIncrementalTeorico.Configuracao)));
+				controladorIncrementalTeorico.Configuracao)).WithSync();
 
 		if (avisosTeorico != AvisosControladorFluxoIncrementalTeorico.Nenhum)
 		{
-			await TaskExtensions.WithSync(MessageDialog.ShowAsync($"Falha ao salvar teorico: {avisosTeorico}", "Falha", EventLevel.Error));
+			await MessageDialog.ShowAsync($"Falha ao salvar teorico: {avisosTeorico}", "Falha", EventLevel.Error).WithSync();
 			return false;
 		}
 
 		// 2. Tentar atualizar controlador REAL
-		var controladorRealResult = await TaskExtensions.WithSync(Bus.Send(
+		var controladorRealResult = await Bus.Send(
 			new ObterControladorFluxoIncremental(
 				ModeloControlador.DispositivoControlando.Identidade.IdentidadeDispositivo,
 				IdentidadeControladorFluxoPrincipal,
 				incluirConfiguracao: true,
-				incluirTabela: true)));
+				incluirTabela: true)).WithSync();
 
 		// The real controller may be unavailable; a failed fetch is not an error and the save
 		// still succeeds with only the theoretical controller updated.
-		if (controladorRealResult.TryGetValue(out var controladorReal, out var _))
+		if (controladorRealResult.TryGetValue(out var controladorReal, out _))
 		{
 			controladorReal.Configuracao.FlowmeterK = NovoPulsos;
-			var avisosReal = await TaskExtensions.WithSync(Bus.Send(
+			var avisosReal = await Bus.Send(
 				new ConfigurarControladorFluxoIncremental(
 					ModeloControlador.DispositivoControlando.Identidade.IdentidadeDispositivo,
 					IdentidadeControladorFluxoPrincipal,
-					controladorReal.Configuracao)));
+					controladorReal.Configuracao)).WithSync();
 
 			if (avisosReal != AvisosControladorFluxoIncremental.Nenhum)
 			{
-				await TaskExtensions.WithSync(MessageDialog.ShowAsync($"Falha ao salvar: {avisosReal}", "Falha", EventLevel.Error));
+				await MessageDialog.ShowAsync($"Falha ao salvar: {avisosReal}", "Falha", EventLevel.Error).WithSync();
 				return false;
 			}
 		}

@@ -156,7 +156,7 @@ namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresenta
 
             // The real controller is updated only when it can be read back; if the read fails, the
             // method still returns true because the theoretical value has already been saved.
-            if (controladorRealResult.TryGetValue(out var controladorReal, out var _))
+            if (controladorRealResult.TryGetValue(out var controladorReal, out _))
             {
                 // ReSharper disable once InconsistentNaming
                 controladorReal.Configuracao.PulsosPorLitro = NovoPulsos;

@@ -600,17 +600,12 @@ public abstract class ModeloControladorPulverizacao : ModeloControladorGenerico<
         }
         else
         {
-            for (int i = 0; i < SensoresSecaoEditavel.Count; i++)
-            {
-                lpmTeoricoP1 = 0f;
-                lpmTeoricoP2 = 0f;
-                lpmTeoricoP3 = 0f;
-            }
+            lpmTeoricoP1 = 0f;
+            lpmTeoricoP2 = 0f;
+            lpmTeoricoP3 = 0f;
         }
 
          Indicadores.PorcentagemQualidade = PorcentagemQualidade;
-         Indicadores.TempoTrabalhado = SessaoDeTrabalho.TempoTrabalhado.Value;
-         Indicadores.TempoTranslado = (SessaoDeTrabalho.TempoTransladoAntesTrabalho + SessaoDeTrabalho.TempoTransladoDepoisTrabalho + SessaoDeTrabalho.TempoTransladoDuranteTrabalho).Value;
          Indicadores.TempoTrabalhado = SessaoDeTrabalho.TempoTrabalhado.Value;
          Indicadores.TempoTranslado = (SessaoDeTrabalho.TempoTransladoAntesTrabalho + SessaoDeTrabalho.TempoTransladoDuranteTrabalho + SessaoDeTrabalho.TempoTransladoDepoisTrabalho).Value;
          Indicadores.TempoParado = (SessaoDeTrabalho.TempoParadoAntesTrabalho + SessaoDeTrabalho.TempoParadoDuranteTrabalho + SessaoDeTrabalho.TempoParadoDepoisTrabalho).Value;
@@ -658,14 +653,12 @@ public abstract class ModeloControladorPulverizacao : ModeloControladorGenerico<
     /// </summary>
     private async Task<ApontamentoAlarmeResumido> CadastarAlarmeResumidoComErro(IdentidadeAlarme identidadeAlarme)
     {
-        var alarmeResumido = await CadastarAlarmeResumido(identidadeAlarme).NoSync();
-        return alarmeResumido;
+        return await CadastarAlarmeResumido(identidadeAlarme).NoSync();
     }
 
     private async Task<bool> DescadastarAlarmeResumidoComErroBanco(ApontamentoAlarmeResumido alarmeResumido)
     {
-        var result = await DescadastarAlarmeResumido(alarmeResumido).NoSync();
-        return result;
+        return await DescadastarAlarmeResumido(alarmeResumido).NoSync();
     }
 
     /// <summary>

@@ -45,7 +45,7 @@ public abstract partial class ControladorLiquido : ModeloControladorPulverizacao
 
     public override async Task<bool> ChecarConfiguracao(CancellationToken cancellationToken)
     {
-        Requires.NotNull<DispositivoControlandoComponente>(DispositivoControlando, nameof(DispositivoControlando));
+        Requires.NotNull(DispositivoControlando, nameof(DispositivoControlando));
 
         if (!await ServicoComponenteSensorPosicao.ChecarComPreciso(Bus, Solicitante, DispositivoControlando.ComponenteTeoricoSensorPosicao, cancellationToken).WithSync())
             return false;

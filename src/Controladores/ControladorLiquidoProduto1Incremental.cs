@@ -48,7 +48,7 @@ public partial class ControladorLiquidoProduto1Incremental : ModeloControladorPu
 
     public override async Task<bool> ChecarConfiguracao(CancellationToken cancellationToken)
     {
-        Requires.NotNull<DispositivoControlandoComponente>(DispositivoControlando, nameof(DispositivoControlando));
+        Requires.NotNull(DispositivoControlando, nameof(DispositivoControlando));
 
         if (!await ServicoComponenteSensorPosicao.ChecarComPreciso(Bus, Solicitante, DispositivoControlando.ComponenteTeoricoSensorPosicao, cancellationToken).WithSync())
             return false;
@@ -57,12 +57,12 @@ public partial class ControladorLiquidoProduto1Incremental : ModeloControladorPu
         if (!await ServicoComponenteSaidaPonteH.Checar(Bus, Solicitante, DispositivoControlando.ComponenteTeorico2, cancellationToken).WithSync())
             return false;
 
-        IEnumerable<Mensagens.ModuloEmbarcado.ComponentesTeorico.Dados.ComponenteTeorico> ponteHList = DispositivoControlando.SecoesComponente.Select(x => x.ComponenteTeorico0);
+        IEnumerable<ComponenteTeorico> ponteHList = DispositivoControlando.SecoesComponente.Select(x => x.ComponenteTeorico0);
         // Section outputs are checked as H-bridges first. Only when that check fails are they
         // checked as transistors, and the configuration is rejected only if both kinds fail.
         if (!await ServicoComponenteSaidaPonteH.Checar(Bus, Solicitante, ponteHList, cancellationToken).WithSync())
         {
-            IEnumerable<Mensagens.ModuloEmbarcado.ComponentesTeorico.Dados.ComponenteTeorico> transistorList = DispositivoControlando.SecoesComponente.Select(x => x.ComponenteTeorico1);
+            IEnumerable<ComponenteTeorico> transistorList = DispositivoControlando.SecoesComponente.Select(x => x.ComponenteTeorico1);
             if (!await ServicoComponenteSaidaTransistor.Checar(Bus, Solicitante, transistorList, cancellationToken).WithSync())
                 return false;
         }

@@ -47,8 +47,7 @@ public abstract partial class ModeloApresentacaoSimulacaoBase
         // One controller section per section component, indexed from zero.
         for (byte i = 0; i < ModeloControlador.DispositivoControlando.SecoesComponente.Count; i++)
         {
-            var newItem = new StatusSecaoControlador(i);
-            novasSecoes.Add(newItem);
+            novasSecoes.Add(new StatusSecaoControlador(i));
         }
 
         Secoes = new ReadOnlyObservableCollection<StatusSecaoControlador>(novasSecoes);
@@ -102,7 +101,6 @@ public abstract partial class ModeloApresentacaoSimulacaoBase
             // With transistor preference the section valve comes from the odd components,
             // otherwise from the even ones.
             var valvulaIdentidade = ModeloControlador.Parametros.PreferenciaTransistor == true ? ObterValvulaTransistor(dispositivoComponenteSecao, numeroProduto) : ObterValvulaPonteH(dispositivoComponenteSecao, numeroProduto);
-            if (valvulaIdentidade == null) valvulaIdentidade = null;
 
             StatusSecaoControlador secaoControlador = Secoes[i];
 
@@ -159,14 +157,10 @@ public abstract partial class ModeloApresentacaoSimulacaoBase
         // applied but not saved until the operator confirms.
         if (NovaVazaoMinima < ProdutoSelecionado.LpmSetPointMin)
         {
-            var alertaMinimo = true;
-            var lpmAlvo = NovaVazaoMinima.Value;
-            var lpmLimite = ProdutoSelecionado.LpmSetPointMin.Value;
-            var produto = ProdutoSelecionado.Nome;
-            ExibirMensagemVazaoForaDoLimite(alertaMinimo: alertaMinimo,
-                                            lpmAlvo,
-                                            lpmLimite: lpmLimite,
-                                            produto: produto);
+            ExibirMensagemVazaoForaDoLimite(alertaMinimo: true,
+                                            NovaVazaoMinima.Value,
+                                            lpmLimite: ProdutoSelecionado.LpmSetPointMin.Value,
+                                            produto: ProdutoSelecionado.Nome);
         }
         else
         {
@@ -187,14 +181,10 @@ public abstract partial class ModeloApresentacaoSimulacaoBase
         // Values above the product's set-point maximum are rejected with a message.
         if (NovaVazaoMaxima > ProdutoSelecionado.LpmSetPointMax)
         {
-            var alertaMinimo = false;
-            var lpmAlvo = NovaVazaoMaxima.Value;
-            var lpmLimite = ProdutoSelecionado.LpmSetPointMax.Value;
-            var produto = ProdutoSelecionado.Nome;
-            ExibirMensagemVazaoForaDoLimite(alertaMinimo: alertaMinimo,
-                                            lpmAlvo,
-                                            lpmLimite: lpmLimite,
-                                            produto: produto);
+            ExibirMensagemVazaoForaDoLimite(alertaMinimo: false,
+                                            NovaVazaoMaxima.Value,
+                                            lpmLimite: ProdutoSelecionado.LpmSetPointMax.Value,
+                                            produto: ProdutoSelecionado.Nome);
         }
         else
         {

@@ -276,9 +276,9 @@ public class ModeloApresentacaoConfiguracaoControladorFluxo : ModeloApresentacao
         }
         
         // Selecting product 1 calls OnProdutoSelecionadoChanged, which reloads the fields from
-        // slot 0. This matters because lines 233 and 246/248 left the working copy holding the
-        // last product queried, not product 1. The selection is cleared first, so that a second
-        // run with an unchanged name still reloads.
+        // slot 0. This matters because the loads above left the working copy holding the last
+        // product queried, not product 1. The selection is cleared first, so that a second run
+        // with an unchanged name still reloads.
         _produtoSelecionado = null;
         ProdutoSelecionado = ModeloControlador.Parametros.NomeProdutoP1 ?? StringsLiquido.Produto1;
         // Set last because the field setters above called HabilitarBotoes, which may have enabled

@@ -15,7 +15,7 @@ using Tipo = Solribex.Maquina.Cadastro.ServicoAplicacao.DominioControlador.Modul
 
 namespace Solribex.Maquina.Controladores.ControladorPulverizacao.ModeloApresentacao.Tests.Telas;
 
-/// <summary>Job 5: the positional flow-controller settings screen, run on a running positional controller.</summary>
+/// <summary>The positional flow-controller settings screen, run on a running positional controller.</summary>
 public class ConfiguracaoControladorFluxoTests
 {
     internal static Task Executar(ICommand comando) => ((SynchronizedCommand)comando).ExecuteAsync(null);
@@ -204,7 +204,7 @@ public class ConfiguracaoControladorFluxoTests
     }
 }
 
-/// <summary>Job 6: the incremental flow-controller settings screen, run on a running incremental controller.</summary>
+/// <summary>The incremental flow-controller settings screen, run on a running incremental controller.</summary>
 public class ConfiguracaoControladorFluxoIncrementalTests
 {
     private static Task Executar(ICommand comando) => ConfiguracaoControladorFluxoTests.Executar(comando);

@@ -158,7 +158,7 @@ public abstract partial class ModeloApresentacaoSimulacaoBase
         if (NovaVazaoMinima < ProdutoSelecionado.LpmSetPointMin)
         {
             ExibirMensagemVazaoForaDoLimite(alertaMinimo: true,
-                                            NovaVazaoMinima.Value,
+                                            lpmAlvo: NovaVazaoMinima.Value,
                                             lpmLimite: ProdutoSelecionado.LpmSetPointMin.Value,
                                             produto: ProdutoSelecionado.Nome);
         }
@@ -182,7 +182,7 @@ public abstract partial class ModeloApresentacaoSimulacaoBase
         if (NovaVazaoMaxima > ProdutoSelecionado.LpmSetPointMax)
         {
             ExibirMensagemVazaoForaDoLimite(alertaMinimo: false,
-                                            NovaVazaoMaxima.Value,
+                                            lpmAlvo: NovaVazaoMaxima.Value,
                                             lpmLimite: ProdutoSelecionado.LpmSetPointMax.Value,
                                             produto: ProdutoSelecionado.Nome);
         }
